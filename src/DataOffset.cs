@@ -1,0 +1,10 @@
+namespace DCmALink
+{
+    /// <summary>
+    /// Kind byte position in the raw HID report.
+    /// </summary>
+    public class DataOffset
+    {
+        public const int KIND = 1;
+    }
+}
