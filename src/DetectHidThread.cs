@@ -84,7 +84,7 @@ namespace DCmALink
                     // The UI is told only when detectDevice returns true.
                     if (scanner.detectDevice(ref devs))
                     {
-                        mainForm.BeginInvoke(notifyDeviceChangedDelegate, devs);
+                        mainForm.BeginInvoke(notifyDeviceChangedDelegate, new object[] { devs });
                     }
                 }
                 // Waits 3000 ms between scans, and also while no scanner is set.

@@ -264,8 +264,8 @@ namespace DCmALink
 
 			/// > テキストの設定
 			setTexts();
-			this.JpnToolStripMenuItem.Checked = (SettingData.Instance.Language == SettingData.SET_JP);
-			this.USToolStripMenuItem.Checked = !(SettingData.Instance.Language == SettingData.SET_JP);
+			this.JpnToolStripMenuItem.Checked = (SettingData.Instance.Language == LANGUAGE.JAPANESE);
+			this.USToolStripMenuItem.Checked = !(SettingData.Instance.Language == LANGUAGE.JAPANESE);
 
 			this.chart1.Enabled = false;
 
@@ -331,14 +331,14 @@ namespace DCmALink
 		{
 			switch (m.Msg)
 			{
-				case Win32Api.WM_SYSCOMMAND:
+				case WINDOWS_DEF.WM_SYSCOMMAND:
 					// The low four bits of the SC_* wParam are used by the system, so they are
 					// masked off before comparing. The close box is then routed through the exit
 					// confirmation instead of closing directly.
 					int command = m.WParam.ToInt32() & 0xfff0;
 					switch (command)
 					{
-						case Win32Api.SC_CLOSE:
+						case WINDOWS_DEF.SC_CLOSE:
 							exitApplication();
 							return;
 					}
@@ -2125,7 +2125,7 @@ namespace DCmALink
 		{
 			try
 			{
-				if (SettingData.Instance.Language == SettingData.SET_US)
+				if (SettingData.Instance.Language == LANGUAGE.ENGLISH)
 				{
 					System.Diagnostics.Process.Start(".\\Help\\DCmA Link Help_US.chm");
 				}
@@ -2626,7 +2626,7 @@ namespace DCmALink
 			JpnToolStripMenuItem.Checked = true;
 			USToolStripMenuItem.Checked = false;
 			///> 設定ファイル更新
-			SettingData.Instance.Language = SettingData.SET_JP;
+			SettingData.Instance.Language = LANGUAGE.JAPANESE;
 			SettingData.SaveToXmlFile();
 			///> 言語リソースファイルを選択
 			ResourceMng.Instance.setResourceManager();
@@ -2641,7 +2641,7 @@ namespace DCmALink
 			JpnToolStripMenuItem.Checked = false;
 			USToolStripMenuItem.Checked = true;
 			///> 設定ファイル更新
-			SettingData.Instance.Language = SettingData.SET_US;
+			SettingData.Instance.Language = LANGUAGE.ENGLISH;
 			SettingData.SaveToXmlFile();
 			///> 言語リソースファイルを選択
 			ResourceMng.Instance.setResourceManager();
