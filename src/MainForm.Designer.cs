@@ -736,7 +736,7 @@ namespace DCmALink
 			this.dataGridDataList.RowHeadersVisible = false;
 			dataGridViewCellStyle11.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.dataGridDataList.RowsDefaultCellStyle = dataGridViewCellStyle11;
-			this.dataGridDataList.RowTemplate.Height = 15;
+			this.dataGridDataList.RowTemplate.Height = 19;
 			this.dataGridDataList.Size = new System.Drawing.Size(270, 320);
 			this.dataGridDataList.TabIndex = 0;
 			this.dataGridDataList.RowPrePaint += new System.Windows.Forms.DataGridViewRowPrePaintEventHandler(this.dataGridDataList_RowPrePaint);

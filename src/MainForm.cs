@@ -610,7 +610,7 @@ namespace DCmALink
 				dataGridSession.Focus();
 			}
 			///> カレントセルをリセットして、選択色が表示されないままの場合があるので
-			if (dataGridDataList.CurrentRow != null)
+			if (dataGridDataList.CurrentRow != null && dataGridDataList.CurrentCell != this.dataGridDataList.CurrentRow.Cells[0])
 				dataGridDataList.CurrentCell = this.dataGridDataList.CurrentRow.Cells[0];
 		}
 
@@ -684,7 +684,7 @@ namespace DCmALink
 			}
 			int rowIndex = this.dataGridDataList.CurrentRow.Index;
 			setCurrentCursor(rowIndex);
-			if (dataGridSession.CurrentRow != null)
+			if (dataGridSession.CurrentRow != null && dataGridSession.CurrentCell != dataGridSession.CurrentRow.Cells[0])
 				dataGridSession.CurrentCell = dataGridSession.CurrentRow.Cells[0];
 
 		}
@@ -750,20 +750,19 @@ namespace DCmALink
 					if ((dataGridDataList.Rows[rowIndex].Cells[2].Value != null) && (flag == false))
 					{
 						// 最小値・最大値のデータ点を強調
-						double tmp = (double)dataGridDataList.Rows[rowIndex].Cells[2].Value;
 						if ((preDataRowIndex == sessionArray[Ses].minRow) && (!sessionArray[Ses].isThereMinusOL))
 						{
 							chart1.Series[0].Points[preDataRowIndex].MarkerStyle = MarkerStyle.Circle;
 							chart1.Series[0].Points[preDataRowIndex].MarkerSize = 10;
 							chart1.Series[0].Points[preDataRowIndex].MarkerColor = System.Drawing.Color.Blue;
-							chart1.Series[0].Points[preDataRowIndex].Label = dataGridDataList.Rows[preDataRowIndex].Cells[1].Value + "\n" + Math.Round(tmp, 2);
+							chart1.Series[0].Points[preDataRowIndex].Label = dataGridDataList.Rows[preDataRowIndex].Cells[1].Value + "\n" + Math.Round((double)dataGridDataList.Rows[preDataRowIndex].Cells[2].Value, 2);
 						}
 						if ((preDataRowIndex == sessionArray[Ses].maxRow) && (sessionArray[Ses].isThereOL == false))
 						{
 							chart1.Series[0].Points[preDataRowIndex].MarkerStyle = MarkerStyle.Circle;
 							chart1.Series[0].Points[preDataRowIndex].MarkerSize = 10;
 							chart1.Series[0].Points[preDataRowIndex].MarkerColor = System.Drawing.Color.Red;
-							chart1.Series[0].Points[preDataRowIndex].Label = dataGridDataList.Rows[preDataRowIndex].Cells[1].Value + "\n" + Math.Round(tmp, 2);
+							chart1.Series[0].Points[preDataRowIndex].Label = dataGridDataList.Rows[preDataRowIndex].Cells[1].Value + "\n" + Math.Round((double)dataGridDataList.Rows[preDataRowIndex].Cells[2].Value, 2);
 						}
 					}
 				}
@@ -1241,7 +1240,7 @@ namespace DCmALink
 					dataGridSession.Rows[i].Cells[7].Value = Path.GetFileName(file);
 				}
 			}
-			if (sessionArray.Length > 0)
+			if (dataGridSession.RowCount > 0)
 			{
 				setSessionData();
 				// カーソル位置を１行目に
@@ -1331,7 +1330,7 @@ namespace DCmALink
 		{
 			dlg.Multiselect = true;
 
-			dlg.Filter = ResourceMng.Instance.resMgr.GetString("ImportFile") + "(*.csv)|*.csv";
+			dlg.Filter = ResourceMng.Instance.resMgr.GetString("ImportFile") + "(*.csv)|*.csv;*.CSV";
 			this.chart1.Visible = true;
 			this.chart1.Enabled = false;
 			if (dlg.ShowDialog() == DialogResult.OK)
