@@ -90,7 +90,6 @@ namespace DCmALink.Tests
             Assert.Equal(new[] { false, false, true, false, true, false, false }, series.Points.Select(p => p.IsEmpty));
             Assert.Equal("OL :2024/05/02 09:02:00", Label(form, "labelMaxValue"));
             Assert.Equal("-OL :2024/05/02 09:04:00", Label(form, "labelMinValue"));
-            form.Hide();
         }
 
         [Fact]
@@ -106,7 +105,6 @@ namespace DCmALink.Tests
             Assert.Equal(new[] { "2024/06/01 08:00:00, 4.5", "2024/06/01 08:00:30, 5.5", "2024/06/01 08:01:00, 6.0", "", "2024/06/01 08:00:00,5,1,0,3" },
                 File.ReadAllLines(Path.Combine(folder, "Session005.csv")));
             Assert.Equal(new[] { "5", "2024/06/01 08:00:00", "2024/06/01 08:01:00", "6.0", "4.5", "5.3", "3", "Session005.csv" }, Rows(form, "dataGridSession")[0]);
-            form.Hide();
         }
 
         [Fact]
@@ -119,7 +117,6 @@ namespace DCmALink.Tests
 
             Assert.Contains(TestSupport.Text("IntervalIsZero"), boxes[0]);
             Assert.Empty(Rows(form, "dataGridSession"));
-            form.Hide();
         }
 
         [Fact]
@@ -158,7 +155,6 @@ namespace DCmALink.Tests
             Assert.Equal(new[] { TestSupport.Text("CurrentDataIsClear") },
                 TestSupport.AnswerMessageBoxes(DialogResult.Cancel, () => Assert.False((bool)TestSupport.Call(form, "deleteData"))));
             Assert.Equal(2, sessions.RowCount);
-            form.Hide();
         }
 
         private static System.Drawing.Point PixelOf(Chart chart, double x, double y)

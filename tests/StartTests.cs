@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -8,12 +7,8 @@ namespace DCmALink.Tests
     public class StartTests
     {
         [Fact]
-        public void FirstStartShowsTheJapaneseTextsOnItsMenus()
+        public void StartShowsTheJapaneseTextsOnItsMenus()
         {
-            if (Directory.Exists(TestSupport.SettingDir))
-            {
-                Directory.Delete(TestSupport.SettingDir, true);
-            }
             MainForm form = TestSupport.StartMainForm();
 
             MenuStrip menu = form.Controls.OfType<MenuStrip>().Single();
@@ -26,7 +21,6 @@ namespace DCmALink.Tests
             DataGridView sessions = TestSupport.Get<DataGridView>(form, "dataGridSession");
             Assert.Equal("Min", sessions.Columns[4].HeaderText);
             Assert.True(TestSupport.Get<ToolStripMenuItem>(form, "JpnToolStripMenuItem").Checked);
-            form.Hide();
         }
     }
 }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DCmALink;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
 namespace DCmALink.Tests
 {
@@ -19,13 +19,23 @@ namespace DCmALink.Tests
     {
         public static readonly string SettingDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DCmA");
 
+        private static MainForm form;
+
+        /// <summary>
+        /// The program's one main window: started on first use as Program.Main does, and given
+        /// back to later tests with nothing shown (deleteData, answered OK).
+        /// </summary>
         public static MainForm StartMainForm()
         {
-            SettingData.LoadFromXmlFile();
-            ResourceMng.Instance.setResourceManager();
-            MainForm form = new MainForm();
-            form.Show();
-            Application.DoEvents();
+            if (form == null)
+            {
+                SettingData.LoadFromXmlFile();
+                ResourceMng.Instance.setResourceManager();
+                form = new MainForm();
+                form.Show();
+                Application.DoEvents();
+            }
+            AnswerMessageBoxes(DialogResult.OK, () => Call(form, "deleteData"));
             return form;
         }
 
@@ -73,6 +83,20 @@ namespace DCmALink.Tests
                 timer.Dispose();
             }
             return texts;
+        }
+
+        /// <summary>
+        /// Lets the form's threads and timer work until done() or the time is up.
+        /// </summary>
+        public static bool PumpUntil(Func<bool> done, double seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return done();
         }
 
         public static string Text(string key)
