@@ -321,6 +321,9 @@ namespace DCmALink
 				this.FolderName.Text = ResourceMng.Instance.resMgr.GetString("Folder") + this.pathName;
 			}
 			setSessionInfo();
+			///> 列見出しを再描画 (Mono は見出しの変更だけでは描き直さない)
+			this.dataGridSession.Refresh();
+			this.dataGridDataList.Refresh();
 		}
 
 		/// <summary>
@@ -1979,7 +1982,9 @@ namespace DCmALink
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			bIsClosing = true;
+			///> 閉じるボタンは WndProc で確認する。Mono は SC_CLOSE の後に WM_CLOSE も送るので、ここで止める
+			e.Cancel = (e.CloseReason == CloseReason.UserClosing);
+			bIsClosing = !e.Cancel;
 		}
 
 		/// <summary>
@@ -2126,11 +2131,11 @@ namespace DCmALink
 			{
 				if (SettingData.Instance.Language == LANGUAGE.ENGLISH)
 				{
-					System.Diagnostics.Process.Start(".\\Help\\DCmA Link Help_US.chm");
+					openWithShell(".\\Help\\DCmA Link Help_US.chm");
 				}
 				else
 				{
-					System.Diagnostics.Process.Start(".\\Help\\DCmA Link Help.chm");
+					openWithShell(".\\Help\\DCmA Link Help.chm");
 				}
 			}
 			catch (Exception ex)
@@ -2654,7 +2659,22 @@ namespace DCmALink
 		}
 		private void WebToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.meter-vendor.example/");
+			openWithShell("http://www.meter-vendor.example/");
+		}
+		/// <summary>
+		/// ファイル・URLをデスクトップの既定のアプリで開く。Mono はシェル実行で xdg-open を
+		/// 呼ばないので、Unix では xdg-open に渡す。
+		/// </summary>
+		private static void openWithShell(string target)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				System.Diagnostics.Process.Start("xdg-open", "\"" + target.Replace('\\', '/') + "\"");
+			}
+			else
+			{
+				System.Diagnostics.Process.Start(target);
+			}
 		}
 		[DllImport("user32.dll")]
 		private static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
