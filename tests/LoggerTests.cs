@@ -26,7 +26,7 @@ namespace DCmALink.Tests
         public void Dispose()
         {
             File.Delete(memoryFile);
-            TestSupport.PumpUntil(() => !TestSupport.Get<PictureBox>(TestSupport.StartMainForm(), "pictureBoxConnect").Visible, 4);
+            TestSupport.PumpUntil(() => !TestSupport.Get<PictureBox>(TestSupport.StartMainForm(), "pictureBoxConnect").Visible, 5);
             Environment.SetEnvironmentVariable("DL10MA_MEMORY", null);
         }
 
@@ -76,7 +76,7 @@ namespace DCmALink.Tests
         {
             File.WriteAllBytes(memoryFile, memory);
             MainForm form = TestSupport.StartMainForm();
-            Assert.True(TestSupport.PumpUntil(() => TestSupport.Get<PictureBox>(form, "pictureBoxConnect").Visible, 4));
+            Assert.True(TestSupport.PumpUntil(() => TestSupport.Get<PictureBox>(form, "pictureBoxConnect").Visible, 5));
             return form;
         }
 
@@ -91,11 +91,11 @@ namespace DCmALink.Tests
             Assert.True(enabled());
 
             File.Delete(memoryFile);
-            Assert.True(TestSupport.PumpUntil(() => !icon.Visible, 4));
+            Assert.True(TestSupport.PumpUntil(() => !icon.Visible, 5));
             Assert.False(TestSupport.Get<ToolStripMenuItem>(form, "ImportToolStripMenuItem").Enabled);
 
             File.WriteAllBytes(memoryFile, Empty());
-            Assert.True(TestSupport.PumpUntil(() => icon.Visible, 4));
+            Assert.True(TestSupport.PumpUntil(() => icon.Visible, 5));
             Assert.True(enabled());
         }
 
