@@ -91,14 +91,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class ChartPaintEventArgs : EventArgs
     {
-        internal ChartPaintEventArgs(Chart chart, Graphics graphics)
-        {
-            Chart = chart;
-            Graphics = graphics;
-        }
-
-        public Chart Chart { get; private set; }
-        public Graphics Graphics { get; private set; }
     }
 
     public class HitTestResult
@@ -197,7 +189,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             if (PrePaint != null)
             {
-                PrePaint(this, new ChartPaintEventArgs(this, e.Graphics));
+                PrePaint(this, new ChartPaintEventArgs());
             }
             if (ChartAreas.Count > 0)
             {
