@@ -954,7 +954,7 @@ namespace DCmALink
 						}
 
 						bool format = true;
-						if (lastLine.Length != 0)
+						if ((lastLine != null) && (lastLine.Length != 0))
 						{
 							string[] lastDatas = lastLine.Split(',');
 							if (lastDatas.Length == 5)
@@ -1117,7 +1117,7 @@ namespace DCmALink
 										// The first parsed reading sets both max and min. Later
 										// ties keep the earlier row, because only strict
 										// comparisons move maxRow and minRow.
-										if (rowCnt == 0)
+										if (dispCnt == 1)
 										{
 											sessionArray[i].maxVal = tmpVal;
 											sessionArray[i].minVal = tmpVal;

@@ -93,6 +93,19 @@ namespace DCmALink.Tests
         }
 
         [Fact]
+        public void MaxAndMinStartAtTheFirstNumericReadingWhenTheSessionStartsWithOL()
+        {
+            string dir = NewFolder("Session003.csv", "2024/06/03 12:00:00, OL\n2024/06/03 12:00:01, 8.0\n2024/06/03 12:00:02, 9.5\n2024/06/03 12:00:03, 7.5\n\n2024/06/03 12:00:00,3,0,0,1\n");
+            MainForm form = TestSupport.StartMainForm();
+
+            Assert.Empty(Open(form, dir, "Session003.csv"));
+
+            Assert.Equal(new[] { "3", "2024/06/03 12:00:00", "2024/06/03 12:00:03", "OL", "7.5", "8.3", "4", "Session003.csv" }, Rows(form, "dataGridSession")[0]);
+            Assert.Equal("7.5 :2024/06/03 12:00:03", Label(form, "labelMinValue"));
+            Assert.Equal(System.Drawing.Color.Blue, TestSupport.Get<Chart>(form, "chart1").Series[0].Points[3].MarkerColor);
+        }
+
+        [Fact]
         public void SdCardFilesAreConvertedWithTimesSteppedByTheInterval()
         {
             string dir = NewFolder("S_005.CSV", "Start:2024-06-01 08:00:00,Interval:3,Event:0,Endless:1\n4.5\n5.5\n6.0\n");
@@ -108,14 +121,53 @@ namespace DCmALink.Tests
         }
 
         [Fact]
-        public void SdCardFileWithIntervalZeroIsRefused()
+        public void SdCardFileWithIntervalZeroIsRefusedAndTheOtherFilesAreShown()
         {
-            string dir = NewFolder("S_006.CSV", "Start:2024-06-02 08:00:00,Interval:0,Event:0,Endless:0\n4.5\n");
+            string dir = NewFolder("S_011.CSV", "Start:2024-07-03 07:00:00,Interval:0,Event:0,Endless:0\n1.0\n2.0\n",
+                "S_012.CSV", "Start:2024-07-01 09:00:00,Interval:3,Event:0,Endless:0\n1.25\n2.50\n3.75, LB\n0.50\n");
             MainForm form = TestSupport.StartMainForm();
 
-            string[] boxes = Open(form, dir, "S_006.CSV");
+            string[] boxes = Open(form, dir, "S_011.CSV", "S_012.CSV");
 
+            // The empty Session011.csv left by the refused file is warned of and left out.
+            Assert.Equal(2, boxes.Length);
             Assert.Contains(TestSupport.Text("IntervalIsZero"), boxes[0]);
+            Assert.StartsWith(TestSupport.Text("InvalidLastRowInfoInFile") + "\n", boxes[1]);
+            Assert.EndsWith("Session011.csv", boxes[1]);
+            Assert.Equal(new[] { new[] { "12", "2024/07/01 09:00:00", "2024/07/01 09:01:30", "3.8", "0.5", "2.0", "4", "Session012.csv" } }, Rows(form, "dataGridSession"));
+            Assert.Equal("2024/07/01 09:01:00", Label(form, "labelLBDate"));
+        }
+
+        [Fact]
+        public void OpenImportFolderStartsTheDialogInTheImportFolder()
+        {
+            string importDir = Path.Combine(TestSupport.SettingDir, "Import");
+            Directory.CreateDirectory(importDir);
+            MainForm form = TestSupport.StartMainForm();
+            string shown = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                // Mono's dialog window; its "Look in" box holds the folder it shows.
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToArray())
+                {
+                    Control lookIn = dialog.Controls.Cast<Control>().Single(c => c.GetType().Name == "DirComboBox");
+                    shown = (string)lookIn.GetType().GetField("currentPath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(lookIn);
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            try
+            {
+                TestSupport.Get<ToolStripMenuItem>(form, "OpenImportFolderMenu").PerformClick();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+
+            Assert.Equal(importDir, shown.TrimEnd('/'));
             Assert.Empty(Rows(form, "dataGridSession"));
         }
 

@@ -6,7 +6,7 @@ using Xunit;
 namespace DCmALink.Tests
 {
     /// <summary>
-    /// Language, the settings stores and the version window.
+    /// Language, the settings stores, the window's size, help and the version window.
     /// </summary>
     public class SettingsTests
     {
@@ -110,6 +110,52 @@ namespace DCmALink.Tests
 
             Assert.True(form.Visible);
             Assert.False(form.BIsClosing);
+        }
+
+        [Fact]
+        public void InitialWindowSizeGivesBackTheStartSizeAndPlace()
+        {
+            MainForm form = TestSupport.StartMainForm();
+            form.Location = new System.Drawing.Point(3, 4);
+            form.Size = new System.Drawing.Size(500, 400);
+
+            TestSupport.Get<ToolStripMenuItem>(form, "initUiSizeToolStripMenuItem").PerformClick();
+
+            Assert.Equal(TestSupport.StartBounds, form.Bounds);
+        }
+
+        [Fact]
+        public void HelpGivesTheDesktopOpenerTheHelpFileOfTheLanguageAndTheWebAddress()
+        {
+            MainForm form = TestSupport.StartMainForm();
+            string bin = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            string log = Path.Combine(bin, "opened");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf '%s\\n' \"$@\" >> '" + log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = System.Environment.GetEnvironmentVariable("PATH");
+            System.Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            int count = 0;
+            System.Action<string> click = name =>
+            {
+                TestSupport.Get<ToolStripMenuItem>(form, name).PerformClick();
+                count++;
+                Assert.True(TestSupport.PumpUntil(() => File.Exists(log) && File.ReadAllLines(log).Length == count, 5));
+            };
+            try
+            {
+                click("HelpDocToolStripMenuItem");
+                TestSupport.Get<ToolStripMenuItem>(form, "USToolStripMenuItem").PerformClick();
+                click("HelpDocToolStripMenuItem");
+                click("WebToolStripMenuItem");
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("PATH", path);
+                TestSupport.Get<ToolStripMenuItem>(form, "JpnToolStripMenuItem").PerformClick();
+            }
+
+            Assert.Equal(new[] { "./Help/DCmA Link Help.chm", "./Help/DCmA Link Help_US.chm", "http://www.meter-vendor.example/" }, File.ReadAllLines(log));
         }
 
         [Fact]

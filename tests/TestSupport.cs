@@ -22,6 +22,11 @@ namespace DCmALink.Tests
         private static MainForm form;
 
         /// <summary>
+        /// Where the main window stood and how big it was when it was loaded.
+        /// </summary>
+        public static System.Drawing.Rectangle StartBounds;
+
+        /// <summary>
         /// The program's one main window: started on first use as Program.Main does, and given
         /// back to later tests with nothing shown (deleteData, answered OK).
         /// </summary>
@@ -32,6 +37,7 @@ namespace DCmALink.Tests
                 SettingData.LoadFromXmlFile();
                 ResourceMng.Instance.setResourceManager();
                 form = new MainForm();
+                form.Load += delegate { StartBounds = form.Bounds; };
                 form.Show();
                 Application.DoEvents();
             }
