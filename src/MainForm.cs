@@ -1366,7 +1366,7 @@ namespace DCmALink
 					{
 						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
 						string str = RemReader.ReadLine();
-						if (str.IndexOf("Start:") == 0)
+						if ((str != null) && (str.IndexOf("Start:") == 0))
 						{
 							isSdCsv = true;
 							break;

@@ -56,12 +56,13 @@ namespace DCmALink.Tests
         public void OpenShowsSessionsMemoLastAndWarnsOfAFileWithoutSummary()
         {
             string dir = NewFolder("Session001.csv", Session1, "Session003.csv", Session3, "Memo.csv", "1.5\n2.25\n-3\n",
-                "Bad.csv", "2024/05/01 10:00:00, 1.5\n2024/05/01 10:00:10, 2.5\n");
+                "Bad.csv", "2024/05/01 10:00:00, 1.5\n2024/05/01 10:00:10, 2.5\n", "Empty.csv", "");
             MainForm form = TestSupport.StartMainForm();
 
-            string[] boxes = Open(form, dir, "Memo.csv", "Session003.csv", "Bad.csv", "Session001.csv");
+            // An empty file is warned of as one without a summary line, with no other box.
+            string[] boxes = Open(form, dir, "Empty.csv", "Memo.csv", "Session003.csv", "Bad.csv", "Session001.csv");
 
-            Assert.Equal(new[] { TestSupport.Text("InvalidLastRowInfoInFile") + "\n" + Path.Combine(dir, "Bad.csv") }, boxes);
+            Assert.Equal(new[] { "Bad.csv", "Empty.csv" }.Select(n => TestSupport.Text("InvalidLastRowInfoInFile") + "\n" + Path.Combine(dir, n)), boxes);
             string[][] sessions = Rows(form, "dataGridSession");
             Assert.Equal(new[] { "1", "2024/05/01 10:00:00", "2024/05/01 10:00:40", "3.0", "0.5", "1.9", "5", "Session001.csv" }, sessions[0]);
             // OL and -OL stand for max and min; the average is of the numeric readings only.
