@@ -36,9 +36,9 @@ namespace DCmALink
                 return InvalidCode.INVALID_HANDLE_VALUE;
             }
 
-            // The native call overwrites the pointer through its out parameter, so the buffer from
-            // the native side is what gets copied and freed.
-            IntPtr maxDataAddr = Marshal.AllocHGlobal(Data.HidRcvLength);
+            // The native call hands back its own buffer through the out parameter, and that
+            // buffer is what gets copied and freed.
+            IntPtr maxDataAddr;
             int rcvResult = getDmmData(Handle, Data.HidRcvLength, out maxDataAddr);
 
             byte[] r_buf = new Byte[Data.HidRcvLength];

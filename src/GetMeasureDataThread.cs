@@ -125,8 +125,7 @@ namespace DCmALink
         public void endMeasure()
         {
             // Clearing getter makes the polling loop sleep instead of reading. The loop reads the
-            // field twice with no lock, so a clear between the check and the call can give a null
-            // reference.
+            // field once a pass into a local, so a clear takes effect on the next pass.
             factory = null;
             getter = null;
         }
@@ -145,9 +144,10 @@ namespace DCmALink
             {
                 // Polls with no delay while a device is set; the wait must come from
                 // getter.getMeasureValue.
-                if (devNum != -1 && getter != null)
+                MeasureGetter measGetter = getter;
+                if (devNum != -1 && measGetter != null)
                 {
-                    rt = getter.getMeasureValue(out valueInfo);
+                    rt = measGetter.getMeasureValue(out valueInfo);
 
                     if (rt == 0)
                     {

@@ -400,7 +400,7 @@ namespace DCmALink
 		{
 			// Looks for a device with a serial number that does not match the current UI device.
 			// The inner loop does not use i, so it repeats the same comparison. When such a device
-			// is found, the UI switches to deviceArray[0], not deviceArray[cnt].
+			// is found, the UI switches to it.
 			for (int cnt = 0; cnt < 9; cnt++)
 			{
 				if (deviceArray[cnt].serialNumber > 0)
@@ -416,7 +416,7 @@ namespace DCmALink
 					}
 					if (!bRet)
 					{
-						DeviceInfoMng.Instance.UiDevInfo = deviceArray[0];
+						DeviceInfoMng.Instance.UiDevInfo = deviceArray[cnt];
 						IntPtr tmpHandle = DeviceInfoMng.Instance.getHandle(DeviceInfoMng.Instance.UiDevInfo.serialNumber);
 
 						string factory;
@@ -600,6 +600,7 @@ namespace DCmALink
 				else
 				{
 					labelLBDate.Text = null;
+					this.pictureBoxLB.Visible = false;
 				}
 				if (!Flag)
 				{
@@ -750,7 +751,7 @@ namespace DCmALink
 					chart1.Series[0].Points[preDataRowIndex].MarkerSize = 0;
 					chart1.Series[0].Points[preDataRowIndex].Label = null;
 					// データグリッドビューの値がnullでなければ
-					if ((dataGridDataList.Rows[rowIndex].Cells[2].Value != null) && (flag == false))
+					if (dataGridDataList.Rows[preDataRowIndex].Cells[2].Value != null)
 					{
 						// 最小値・最大値のデータ点を強調
 						if ((preDataRowIndex == sessionArray[Ses].minRow) && (!sessionArray[Ses].isThereMinusOL))
@@ -1015,14 +1016,14 @@ namespace DCmALink
 				}
 				catch (Exception ex)
 				{
-					dispError[i] = true;
+					sessionArray[i].inValid = true;
 					MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					creatingDataGridView = false;
 				}
 			}
 
-			// Files with an unreadable summary line are removed. The loop steps back one after
-			// each removal so the next element is not skipped.
+			// Files that cannot be read or have an unreadable summary line are removed. The loop
+			// steps back one after each removal so the next element is not skipped.
 			for (int i = 0; i < sessionArray.Length; i++)
 			{
 				if (sessionArray[i].inValid == true)
@@ -1074,16 +1075,18 @@ namespace DCmALink
 							myForm = new ProgressForm(ResourceMng.Instance.resMgr.GetString("LoadingDataFromCSV"), this);
 							myForm.Show();
 
+							RemReader.Close();
 							myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 							RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
 							int rowCnt = 0;
 							// Only the last 65000 lines of a session file are scanned. The lines
-							// before that are skipped.
+							// before that are skipped but counted, so rows keep their numbers.
 							if(65000 < sessionArray[i].lineCount) {
 								for (int j = 0; j < (sessionArray[i].lineCount - 65000); j++)
 								{
 									string line = RemReader.ReadLine();
+									rowCnt++;
 								}
 							}
 							creatingDataGridView = true;
@@ -1369,6 +1372,7 @@ namespace DCmALink
 						if ((str != null) && (str.IndexOf("Start:") == 0))
 						{
 							isSdCsv = true;
+							RemReader.Close();
 							break;
 						}
 						RemReader.Close();
@@ -1388,6 +1392,7 @@ namespace DCmALink
 				StringComparer comparer = StringComparer.OrdinalIgnoreCase;
 				Array.Sort(PathNames, comparer);
 				Array.Sort(FileNames, comparer);
+				Array.Sort(outFiles, comparer);
 				for (int i = 0; i < PathNames.Length; i++)
 				{
 					///> ファイルオープン
@@ -1401,9 +1406,10 @@ namespace DCmALink
 						{
 							StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
 							string str = RemReader.ReadLine();
-							if (str.IndexOf("Start:") != 0)
+							if ((str == null) || (str.IndexOf("Start:") != 0))
 							{
-								break;
+								RemReader.Close();
+								continue;
 							}
 							// The session number comes from the file name with "S_" and ".CSV"
 							// removed, so S_012.CSV becomes "012". A name that is not numeric
@@ -1472,8 +1478,8 @@ namespace DCmALink
 
 		/// <summary>
 		/// Loads the session selected in dataGridSession into the data list and the chart. For a
-		/// session file it adds one chart point per numeric, OL or -OL line. OL and -OL points are
-		/// added as empty, so they leave gaps but keep point indexes the same as row indexes.
+		/// session file it adds one chart point per line. OL, -OL and unreadable points are added
+		/// as empty, so they leave gaps but keep point indexes the same as row indexes.
 		/// </summary>
 		private bool setSessionData()
 		{
@@ -1583,6 +1589,13 @@ namespace DCmALink
 								}
 								else
 								{
+									if (sessionArray[row].validDataCount != 0)
+									{
+										DataPoint point = new DataPoint();
+										point.SetValueXY(dataX, tmpVal);
+										point.IsEmpty = true;
+										chart1.Series[0].Points.Add(point);
+									}
 									dataGridDataList.Rows[rowCnt].Cells[0].Value = (rowCnt + 1).ToString();
 									dataGridDataList.Rows[rowCnt].Cells[1].Value = dataX;
 								}

@@ -141,7 +141,10 @@ namespace DCmALink
                     }
                 }
                 // 設定ファイルはバックアップとして
-                File.Copy(settingPath, GetSettingPath());
+                if (File.Exists(settingPath))
+                {
+                    File.Copy(settingPath, GetSettingPath());
+                }
             }
         }
         #endregion
@@ -184,13 +187,19 @@ namespace DCmALink
             if (File.Exists(settingPath))
             {
                 FileStream fs = new FileStream(settingPath, FileMode.Open, FileAccess.Read);
-                BinaryFormatter bf = new BinaryFormatter();
-                // The binder lets only SettingData be deserialized; any other type name in the
-                // stream throws SerializationException.
-                bf.Binder = new SettingDataBinder();
-                object obj = bf.Deserialize(fs);
-                fs.Close();
-                Instance = (SettingData)obj;
+                try
+                {
+                    BinaryFormatter bf = new BinaryFormatter();
+                    // The binder lets only SettingData be deserialized; any other type name in the
+                    // stream throws SerializationException.
+                    bf.Binder = new SettingDataBinder();
+                    object obj = bf.Deserialize(fs);
+                    Instance = (SettingData)obj;
+                }
+                finally
+                {
+                    fs.Close();
+                }
             }
             else
             {
@@ -210,11 +219,16 @@ namespace DCmALink
         {
             string settingPath = GetSettingPath();
             FileStream fs = new FileStream(settingPath, FileMode.Create, FileAccess.Write);
-
-            // バイナリ形式でシリアル化する
-            BinaryFormatter bf = new BinaryFormatter();
-            bf.Serialize(fs, Instance);
-            fs.Close();
+            try
+            {
+                // バイナリ形式でシリアル化する
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Serialize(fs, Instance);
+            }
+            finally
+            {
+                fs.Close();
+            }
         }
         #endregion
 
@@ -224,13 +238,19 @@ namespace DCmALink
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SettingDataBinder();
             RegistryKey key = GetSettingRegistry();
-            // The empty name is the key's default value; if it is absent the cast gives null and
-            // the MemoryStream constructor throws.
-            byte[] settingDada = (byte[])key.GetValue("");
-            MemoryStream ms = new MemoryStream(settingDada, false);
-            Instance = (SettingData)bf.Deserialize(ms);
-            ms.Close();
-            key.Close();
+            try
+            {
+                // The empty name is the key's default value; if it is absent the cast gives null and
+                // the MemoryStream constructor throws.
+                byte[] settingDada = (byte[])key.GetValue("");
+                MemoryStream ms = new MemoryStream(settingDada, false);
+                Instance = (SettingData)bf.Deserialize(ms);
+                ms.Close();
+            }
+            finally
+            {
+                key.Close();
+            }
         }
         #endregion
 

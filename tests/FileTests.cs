@@ -103,7 +103,15 @@ namespace DCmALink.Tests
 
             Assert.Equal(new[] { "3", "2024/06/03 12:00:00", "2024/06/03 12:00:03", "OL", "7.5", "8.3", "4", "Session003.csv" }, Rows(form, "dataGridSession")[0]);
             Assert.Equal("7.5 :2024/06/03 12:00:03", Label(form, "labelMinValue"));
-            Assert.Equal(System.Drawing.Color.Blue, TestSupport.Get<Chart>(form, "chart1").Series[0].Points[3].MarkerColor);
+            DataPoint min = TestSupport.Get<Chart>(form, "chart1").Series[0].Points[3];
+            Assert.Equal(System.Drawing.Color.Blue, min.MarkerColor);
+
+            // Leaving the minimum's row for an OL row gives the minimum back its marker and label.
+            DataGridView list = TestSupport.Get<DataGridView>(form, "dataGridDataList");
+            list.CurrentCell = list[0, 3];
+            list.CurrentCell = list[0, 0];
+            Assert.Equal(MarkerStyle.Circle, min.MarkerStyle);
+            Assert.Equal("2024/06/03 12:00:03\n7.5", min.Label);
         }
 
         [Fact]
