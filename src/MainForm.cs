@@ -1003,7 +1003,7 @@ namespace DCmALink
 
 						if (format == true)
 						{
-							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("InvalidLastRowInfoInFile") + "\n" + file, "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("InvalidLastRowInfoInFile") + "\n" + file, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							sessionArray[i].inValid = true;
 							continue;
 						}
@@ -1017,7 +1017,7 @@ namespace DCmALink
 				catch (Exception ex)
 				{
 					sessionArray[i].inValid = true;
-					MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					creatingDataGridView = false;
 				}
 			}
@@ -1229,7 +1229,7 @@ namespace DCmALink
 							myForm.Dispose();
 							myForm = null;
 						}
-						MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						creatingDataGridView = false;
 					}
 				}
@@ -1381,7 +1381,7 @@ namespace DCmALink
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					creatingDataGridView = false;
 				}
 			}
@@ -1469,7 +1469,7 @@ namespace DCmALink
 					}
 					catch (Exception ex)
 					{
-						MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						creatingDataGridView = false;
 					}
 				}
@@ -1744,7 +1744,7 @@ namespace DCmALink
 					myForm.Dispose();
 					myForm = null;
 				}
-				MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				creatingDataGridView = false;
 				chart1.Visible = true;
 				ResumeRedraw(this.chart1);
@@ -1987,7 +1987,7 @@ namespace DCmALink
 		/// </summary>
 		private void exitApplication()
 		{
-			if (System.Windows.Forms.MessageBox.Show(ResourceMng.Instance.resMgr.GetString("DOYouExit"), "DCmA Link", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+			if (System.Windows.Forms.MessageBox.Show(ResourceMng.Instance.resMgr.GetString("DOYouExit"), APP.NAME, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
 			{
 				Application.Exit();
 			}
@@ -2058,11 +2058,11 @@ namespace DCmALink
 						// MainFormTimer_Tick.
 						case 6:
 							MeasureState.Instance.State = 1;
-							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("SetDateToDeviceOK"), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Information);
+							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("SetDateToDeviceOK"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							break;
 						case 21:
 							MeasureState.Instance.State = 1;
-							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("SetDateToDeviceNG"), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("SetDateToDeviceNG"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							break;
 					}
 				}
@@ -2153,7 +2153,7 @@ namespace DCmALink
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 		/// <summary>
@@ -2211,7 +2211,7 @@ namespace DCmALink
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					impBinaryFile = null;
 				}
 			}
@@ -2251,7 +2251,7 @@ namespace DCmALink
 				 */
 				if ((sessionNumOld == 0xFF) && (InitData[0] == 0xFF))
 				{
-					MessageBox.Show(ResourceMng.Instance.resMgr.GetString("ImportDataIsNothing"), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(ResourceMng.Instance.resMgr.GetString("ImportDataIsNothing"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return false;
 				}
 
@@ -2517,7 +2517,7 @@ namespace DCmALink
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				if (impPrgFrm != null)
 				{
 					impPrgFrm.Close();
@@ -2575,7 +2575,7 @@ namespace DCmALink
 				}
 				else
 				{
-					System.Windows.Forms.MessageBox.Show(ResourceMng.Instance.resMgr.GetString("ImportDataDecPoint1") + decPoint.ToString() + ResourceMng.Instance.resMgr.GetString("ImportDataDecPoint2"), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					System.Windows.Forms.MessageBox.Show(ResourceMng.Instance.resMgr.GetString("ImportDataDecPoint1") + decPoint.ToString() + ResourceMng.Instance.resMgr.GetString("ImportDataDecPoint2"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return null;
 				}
 			}
@@ -2607,7 +2607,7 @@ namespace DCmALink
 				{
 					MeasureState.Instance.State = 1;
 					rcvWaitCounter = 0;
-					MessageBox.Show(ResourceMng.Instance.resMgr.GetString("ImportFailure1") + rsvLen.ToString() + ResourceMng.Instance.resMgr.GetString("ImportFailure2"), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(ResourceMng.Instance.resMgr.GetString("ImportFailure1") + rsvLen.ToString() + ResourceMng.Instance.resMgr.GetString("ImportFailure2"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					if (impPrgFrm != null)
 					{
 						impPrgFrm.Close();
@@ -2623,7 +2623,7 @@ namespace DCmALink
 				{
 					MeasureState.Instance.State = 1;
 					rcvWaitCounter = 0;
-					MessageBox.Show(ResourceMng.Instance.resMgr.GetString("NotResponseForDateInfo"), "DCmA Link", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(ResourceMng.Instance.resMgr.GetString("NotResponseForDateInfo"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}

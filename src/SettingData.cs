@@ -97,7 +97,7 @@ namespace DCmALink
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show(e.Message, "DCmA Link",
+                    MessageBox.Show(e.Message, APP.NAME,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation);
                 }
@@ -129,7 +129,7 @@ namespace DCmALink
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show(e.Message, "DCmA Link",
+                    MessageBox.Show(e.Message, APP.NAME,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation);
                 }
@@ -165,7 +165,7 @@ namespace DCmALink
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, "DCmA Link",
+                MessageBox.Show(e.Message, APP.NAME,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Exclamation);
             }
