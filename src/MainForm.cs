@@ -1017,7 +1017,7 @@ namespace DCmALink
 				catch (Exception ex)
 				{
 					sessionArray[i].inValid = true;
-					MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					creatingDataGridView = false;
 				}
 			}
@@ -1229,7 +1229,7 @@ namespace DCmALink
 							myForm.Dispose();
 							myForm = null;
 						}
-						MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						creatingDataGridView = false;
 					}
 				}
@@ -1381,7 +1381,7 @@ namespace DCmALink
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					creatingDataGridView = false;
 				}
 			}
@@ -1469,7 +1469,7 @@ namespace DCmALink
 					}
 					catch (Exception ex)
 					{
-						MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						creatingDataGridView = false;
 					}
 				}
@@ -1744,7 +1744,7 @@ namespace DCmALink
 					myForm.Dispose();
 					myForm = null;
 				}
-				MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				creatingDataGridView = false;
 				chart1.Visible = true;
 				ResumeRedraw(this.chart1);
@@ -2153,7 +2153,7 @@ namespace DCmALink
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 		/// <summary>
@@ -2211,7 +2211,7 @@ namespace DCmALink
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					impBinaryFile = null;
 				}
 			}
@@ -2517,7 +2517,7 @@ namespace DCmALink
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(ex.Message, APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				if (impPrgFrm != null)
 				{
 					impPrgFrm.Close();
