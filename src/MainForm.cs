@@ -379,7 +379,7 @@ namespace DCmALink
 			string aaa = DeviceInfoMng.Instance.UiDevInfo.dmmModel;
 			switch (aaa)
 			{
-				case "DL10MA":
+				case MODEL.DL10MA:
 					factory = "DCmALink.UsbFactory";
 					getter = "DCmALink.DCmAMeasureGetter";
 					break;
@@ -712,7 +712,7 @@ namespace DCmALink
 			{
 				if (dataGridDataList.Rows[rowIndex].Cells[2].Value.GetType() == typeof(string))
 				{
-					flag = (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == "OL" || (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == "-OL";
+					flag = (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == MeasValue.OL || (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == MeasValue.MINUS_OL;
 				}
 				if (chart1.Series[0].Points.Count > 0)
 				{
@@ -937,7 +937,7 @@ namespace DCmALink
 					myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					if (myStream != null)
 					{
-						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
+						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding(CHAR_CODE.SHIFT_JIS));
 						string lastLine = null;
 						string str;
 						while (true)
@@ -1071,13 +1071,13 @@ namespace DCmALink
 						myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 						if (myStream != null)
 						{
-							StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
+							StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding(CHAR_CODE.SHIFT_JIS));
 							myForm = new ProgressForm(ResourceMng.Instance.resMgr.GetString("LoadingDataFromCSV"), this);
 							myForm.Show();
 
 							RemReader.Close();
 							myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-							RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
+							RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding(CHAR_CODE.SHIFT_JIS));
 
 							int rowCnt = 0;
 							// Only the last 65000 lines of a session file are scanned. The lines
@@ -1104,7 +1104,7 @@ namespace DCmALink
 									if (datas.Length == 3)
 									{
 										string eventStr = datas[2].Trim();
-										if( (eventStr == "LB") && (sessionArray[i].lowBatteryTime == null))
+										if( (eventStr == DEF_STR.LOW_BATTERY) && (sessionArray[i].lowBatteryTime == null))
 										{
 											sessionArray[i].lowBatteryTime = datas[0];
 										}
@@ -1143,7 +1143,7 @@ namespace DCmALink
 									}
 									else
 									{
-										if (data.Trim() == "OL")
+										if (data.Trim() == MeasValue.OL)
 										{
 											if (sessionArray[i].isThereOL == false)
 											{
@@ -1151,7 +1151,7 @@ namespace DCmALink
 												sessionArray[i].P_OLDate = datas[0];
 											}
 										}
-										else if (data.Trim() == "-OL")
+										else if (data.Trim() == MeasValue.MINUS_OL)
 										{
 
 											if (sessionArray[i].isThereMinusOL == false)
@@ -1195,7 +1195,7 @@ namespace DCmALink
 								sessionArray[i].avgVal = totalVal[i] / dispCnt;
 								if (sessionArray[i].isThereOL)
 								{
-									dataGridSession.Rows[i].Cells[3].Value = "OL";
+									dataGridSession.Rows[i].Cells[3].Value = MeasValue.OL;
 								}
 								else
 								{
@@ -1203,7 +1203,7 @@ namespace DCmALink
 								}
 								if (sessionArray[i].isThereMinusOL)
 								{
-									dataGridSession.Rows[i].Cells[4].Value = "-OL";
+									dataGridSession.Rows[i].Cells[4].Value = MeasValue.MINUS_OL;
 								}
 								else
 								{
@@ -1213,9 +1213,9 @@ namespace DCmALink
 							}
 							else
 							{
-								dataGridSession.Rows[i].Cells[3].Value = "OL";
-								dataGridSession.Rows[i].Cells[4].Value = "OL";
-								dataGridSession.Rows[i].Cells[5].Value = "OL";
+								dataGridSession.Rows[i].Cells[3].Value = MeasValue.OL;
+								dataGridSession.Rows[i].Cells[4].Value = MeasValue.OL;
+								dataGridSession.Rows[i].Cells[5].Value = MeasValue.OL;
 							}
 							creatingDataGridView = false;
 						}
@@ -1367,9 +1367,9 @@ namespace DCmALink
 					myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					if (myStream != null)
 					{
-						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
+						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding(CHAR_CODE.SHIFT_JIS));
 						string str = RemReader.ReadLine();
-						if ((str != null) && (str.IndexOf("Start:") == 0))
+						if ((str != null) && (str.IndexOf(SD_FILE.start) == 0))
 						{
 							isSdCsv = true;
 							RemReader.Close();
@@ -1404,9 +1404,9 @@ namespace DCmALink
 						myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 						if (myStream != null)
 						{
-							StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
+							StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding(CHAR_CODE.SHIFT_JIS));
 							string str = RemReader.ReadLine();
-							if ((str == null) || (str.IndexOf("Start:") != 0))
+							if ((str == null) || (str.IndexOf(SD_FILE.start) != 0))
 							{
 								RemReader.Close();
 								continue;
@@ -1433,29 +1433,29 @@ namespace DCmALink
 							fs.Close();
 							StreamWriter FileWriter = new StreamWriter(newFileName, true, System.Text.Encoding.GetEncoding("us-ascii"));
 							string[] startLine = str.Split(',');
-							string startTime = startLine[0].Replace("Start:", "");
+							string startTime = startLine[0].Replace(SD_FILE.start, "");
 							startTime = startTime.Replace('-', '/');
-							string recInterval = startLine[1].Replace("Interval:", "");
+							string recInterval = startLine[1].Replace(SD_FILE.interval, "");
 							// The Interval field in the header is the same 1-based code as
 							// intervalArray. Zero is rejected before it is used as an index.
 							int intervalNum = int.Parse(recInterval);
 							if (intervalNum == 0) {
 								throw new System.ArgumentOutOfRangeException(ResourceMng.Instance.resMgr.GetString("IntervalIsZero"));
 							}
-							string recEvent = startLine[2].Replace("Event:", "");
-							string recEndless = startLine[3].Replace("Endless:", "");
+							string recEvent = startLine[2].Replace(SD_FILE.Event, "");
+							string recEndless = startLine[3].Replace(SD_FILE.endless, "");
 							string sessionLine = startTime + "," + tmpSession + "," + recEndless + "," + recEvent + "," + recInterval;
 
-							DateTime nextTime1 = DateTime.ParseExact(startTime, "yyyy/MM/dd HH:mm:ss", null);
+							DateTime nextTime1 = DateTime.ParseExact(startTime, DEFS.DATE_FORM, null);
 							while (true)
 							{
 								str = RemReader.ReadLine();
 								// A later "Start:" line ends the block. Only the first session in
 								// each card file is converted.
-								if ((str == null) || (str == "\r\n") || (str.IndexOf("Start:") == 0))
+								if ((str == null) || (str == "\r\n") || (str.IndexOf(SD_FILE.start) == 0))
 									break;
 								string Line = null;
-								Line = nextTime1.ToString("yyyy/MM/dd HH:mm:ss") + ", ";
+								Line = nextTime1.ToString(DEFS.DATE_FORM) + ", ";
 								Line += str;
 								FileWriter.WriteLine(Line);
 								nextTime1 = nextTime1.AddSeconds(intervalArray[intervalNum - 1]);
@@ -1511,7 +1511,7 @@ namespace DCmALink
 					myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					if (myStream != null)
 					{
-						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
+						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding(CHAR_CODE.SHIFT_JIS));
 						myForm = new ProgressForm(ResourceMng.Instance.resMgr.GetString("LoadingDataFromCSV"), this);
 						myForm.Show();
 
@@ -1532,7 +1532,7 @@ namespace DCmALink
 								if (datas.Length == 3)
 								{
 									string eventStr = datas[2].Trim();
-									if( (eventStr == "LB") && (sessionArray[row].lowBatteryTime == null))
+									if( (eventStr == DEF_STR.LOW_BATTERY) && (sessionArray[row].lowBatteryTime == null))
 									{
 										sessionArray[row].lowBatteryTime = datas[0];
 									}
@@ -1542,9 +1542,9 @@ namespace DCmALink
 								double tmpVal = 0.0;
 								int count = 0;
 								bool bIsBiggerThanRange = false;
-								bIsBiggerThanRange = (data.Trim() == "OL");
+								bIsBiggerThanRange = (data.Trim() == MeasValue.OL);
 								bool bIsSmallerThanRange = false;
-								bIsSmallerThanRange = (data.Trim() == "-OL");
+								bIsSmallerThanRange = (data.Trim() == MeasValue.MINUS_OL);
 								string dataX = datas[0];
 								if (double.TryParse(data, out tmpVal)
 									|| bIsBiggerThanRange || bIsSmallerThanRange)
@@ -1576,11 +1576,11 @@ namespace DCmALink
 									dataGridDataList.Rows[rowCnt].Cells[1].Value = dataX;
 									if (bIsBiggerThanRange)
 									{
-										dataGridDataList.Rows[rowCnt].Cells[2].Value = "OL";
+										dataGridDataList.Rows[rowCnt].Cells[2].Value = MeasValue.OL;
 									}
 									else if (bIsSmallerThanRange)
 									{
-										dataGridDataList.Rows[rowCnt].Cells[2].Value = "-OL";
+										dataGridDataList.Rows[rowCnt].Cells[2].Value = MeasValue.MINUS_OL;
 									}
 									else
 									{
@@ -1673,7 +1673,7 @@ namespace DCmALink
 					myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					if (myStream != null)
 					{
-						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding("Shift_JIS"));
+						StreamReader RemReader = new StreamReader(myStream, System.Text.Encoding.GetEncoding(CHAR_CODE.SHIFT_JIS));
 						myForm = new ProgressForm(ResourceMng.Instance.resMgr.GetString("LoadingDataFromCSV"), this);
 						myForm.Show();
 
@@ -2289,9 +2289,8 @@ namespace DCmALink
 				dateYY += cnvBCDtoInt(data[traceIndex * 128 + 6]).ToString("D2") + ":";
 				dateYY += cnvBCDtoInt(data[traceIndex * 128 + 7]).ToString("D2");
 
-				string pattern = "yyyy/MM/dd HH:mm:ss";
-				DateTime time1 = DateTime.ParseExact("2000/01/01 00:00:00", pattern, null);
-				time1 = DateTime.ParseExact(dateYY, pattern, null);
+				DateTime time1 = DateTime.ParseExact("2000/01/01 00:00:00", DEFS.DATE_FORM, null);
+				time1 = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
 				DateTime nextTime = time1;
 
 				dateYY = dateYY + "," + sessionNumOld.ToString("##0") + ",";
@@ -2336,7 +2335,7 @@ namespace DCmALink
 						{
 							break;
 						}
-						Line = nextTime.ToString("yyyy/MM/dd HH:mm:ss") + ", ";
+						Line = nextTime.ToString(DEFS.DATE_FORM) + ", ";
 						Line += chgValueToStr(ref Cmd);
 						FileWriter.WriteLine(Line);
 						// Timestamps are synthesized, not stored. Each reading advances by the
@@ -2365,7 +2364,7 @@ namespace DCmALink
 							{
 								break;
 							}
-							Line = nextTime.ToString("yyyy/MM/dd HH:mm:ss") + ", ";
+							Line = nextTime.ToString(DEFS.DATE_FORM) + ", ";
 							Line += chgValueToStr(ref Cmd);
 							FileWriter.WriteLine(Line);
 							nextTime = nextTime.AddSeconds(intervalArray[intervalNo - 1]);
@@ -2414,7 +2413,7 @@ namespace DCmALink
 						dateYY = dateYY + cnvBCDtoInt(data[index3 * 128 + 5]).ToString("D2") + ":";
 						dateYY = dateYY + cnvBCDtoInt(data[index3 * 128 + 6]).ToString("D2") + ":";
 						dateYY = dateYY + cnvBCDtoInt(data[index3 * 128 + 7]).ToString("D2");
-						nextTime = DateTime.ParseExact(dateYY, pattern, null);
+						nextTime = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
 						dateYY = dateYY + "," + sessionNumOld.ToString("##0") + ",";
 						dateYY = dateYY + ((data[index3 * 128 + 0] >> 4) & 0x01).ToString("0") + ",";
 						dateYY = dateYY + ((data[index3 * 128 + 0] >> 3) & 0x01).ToString("0") + ",";
@@ -2440,7 +2439,7 @@ namespace DCmALink
 							{
 								break;
 							}
-							Line = nextTime.ToString("yyyy/MM/dd HH:mm:ss") + ", ";
+							Line = nextTime.ToString(DEFS.DATE_FORM) + ", ";
 							Line += chgValueToStr(ref Cmd);
 							FileWriter.WriteLine(Line);
 							nextTime = nextTime.AddSeconds(intervalArray[intervalNo - 1]);
@@ -2554,11 +2553,11 @@ namespace DCmALink
 			String recvValueStr = null;
 			if ((value[0] & 0x08) == 0x08)
 			{
-				recvValueStr = "-";
+				recvValueStr = MeasValue.MINUS;
 			}
 			if ((value[0] & 0x40) == 0x40)
 			{
-				recvValueStr = recvValueStr + "OL";
+				recvValueStr = recvValueStr + MeasValue.OL;
 			}
 			else
 			{
