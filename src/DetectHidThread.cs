@@ -79,7 +79,7 @@ namespace DCmALink
                 {
                     // A fresh nine-slot array each pass, so the array posted to the UI is not
                     // changed by the next scan.
-                    DeviceInfo[] devs = new DeviceInfo[9];
+                    DeviceInfo[] devs = new DeviceInfo[SYS_DEF.DEV_MAX];
 
                     // The UI is told only when detectDevice returns true.
                     if (scanner.detectDevice(ref devs))

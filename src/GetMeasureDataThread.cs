@@ -43,7 +43,7 @@ namespace DCmALink
             set
             {
                 // The 0 to 8 range matches the nine DeviceInfo slots the scanner fills.
-                if(value >= 0 && value <9)
+                if(value >= 0 && value < SYS_DEF.DEV_MAX)
                 {
                     devNum = value;
                 }

@@ -338,7 +338,7 @@ namespace DCmALink
 					// The low four bits of the SC_* wParam are used by the system, so they are
 					// masked off before comparing. The close box is then routed through the exit
 					// confirmation instead of closing directly.
-					int command = m.WParam.ToInt32() & 0xfff0;
+					int command = m.WParam.ToInt32() & WINDOWS_DEF.SC_MASK;
 					switch (command)
 					{
 						case WINDOWS_DEF.SC_CLOSE:
@@ -401,12 +401,12 @@ namespace DCmALink
 			// Looks for a device with a serial number that does not match the current UI device.
 			// The inner loop does not use i, so it repeats the same comparison. When such a device
 			// is found, the UI switches to it.
-			for (int cnt = 0; cnt < 9; cnt++)
+			for (int cnt = 0; cnt < SYS_DEF.DEV_MAX; cnt++)
 			{
 				if (deviceArray[cnt].serialNumber > 0)
 				{
 					bool bRet = false;
-					for (int i = 0; i < 9; i++)
+					for (int i = 0; i < SYS_DEF.DEV_MAX; i++)
 					{
 						if (deviceArray[cnt].serialNumber == DeviceInfoMng.Instance.UiDevInfo.serialNumber)
 						{
@@ -1082,8 +1082,8 @@ namespace DCmALink
 							int rowCnt = 0;
 							// Only the last 65000 lines of a session file are scanned. The lines
 							// before that are skipped but counted, so rows keep their numbers.
-							if(65000 < sessionArray[i].lineCount) {
-								for (int j = 0; j < (sessionArray[i].lineCount - 65000); j++)
+							if(FileDef.MAX_LINE_NUM < sessionArray[i].lineCount) {
+								for (int j = 0; j < (sessionArray[i].lineCount - FileDef.MAX_LINE_NUM); j++)
 								{
 									string line = RemReader.ReadLine();
 									rowCnt++;
@@ -1871,7 +1871,7 @@ namespace DCmALink
 			// The clock packet is command 3 followed by year minus 2000, month, day, hour, minute
 			// and second, each one byte in binary rather than BCD.
 			byte[] buff = new byte[7];
-			buff[0] = 3;
+			buff[0] = Data.PC_TO_DEV_DATE_INF;
 			int dt = DateTime.Now.Year - 2000;
 			buff[1] = (byte)dt;
 			buff[2] = (byte)DateTime.Now.Month;
@@ -1880,7 +1880,7 @@ namespace DCmALink
 			buff[5] = (byte)DateTime.Now.Minute;
 			buff[6] = (byte)DateTime.Now.Second;
 			///|< 改行コードのとき
-			if (buff[4] == 13 && buff[5] == 10)
+			if (buff[4] == Data.CR && buff[5] == Data.LF)
 			{
 				if (buff[6] == 53 || buff[6] == 18)
 				{
@@ -1911,7 +1911,7 @@ namespace DCmALink
 		public void sendTransRequest()
 		{
 			byte[] buff = new byte[1];
-			buff[0] = 1;
+			buff[0] = Data.PC_TO_DEV_REQ_SEND;
 			sendHidData(buff, DeviceInfoMng.Instance.UiDevInfo.handle);
 		}
 		/// <summary>
@@ -1920,7 +1920,7 @@ namespace DCmALink
 		public void sendReceiveSucceed()
 		{
 			byte[] buff = new byte[1];
-			buff[0] = 2;
+			buff[0] = Data.PC_TO_DEV_REV_END;
 			sendHidData(buff, DeviceInfoMng.Instance.UiDevInfo.handle);
 		}
 
@@ -1930,7 +1930,7 @@ namespace DCmALink
 		public void sendReceiveFail()
 		{
 			byte[] buff = new byte[1];
-			buff[0] = 0x12;
+			buff[0] = Data.PC_TO_DEV_REV_FAIL;
 			sendHidData(buff, DeviceInfoMng.Instance.UiDevInfo.handle);
 		}
 
@@ -1945,7 +1945,7 @@ namespace DCmALink
 			// handle of -1 means the device is closed, and the send is skipped.
 			lock (syncObject)
 			{
-				if (handle == (IntPtr)(-1))
+				if (handle == (IntPtr)InvalidCode.INVALID_HANDLE_VALUE)
 				{
 					return;
 				}
@@ -2017,7 +2017,7 @@ namespace DCmALink
 					// reports.
 					impBinaryFile.Seek(rsvLen, SeekOrigin.Begin);
 					impBinaryFile.Write(valueArray.rawData);
-					rsvLen += 64;
+					rsvLen += Data.RcvDataLength;
 					rcvWaitCounter = 0;
 					if (impPrgFrm != null)
 					{
@@ -2031,13 +2031,13 @@ namespace DCmALink
 						}
 						// Progress is scaled against the fixed 65536-byte dump. For example, 32768
 						// bytes received gives half of ProgressMaxValue.
-						int cnt = rsvLen * impPrgFrm.ProgressMaxValue / (65536);
+						int cnt = rsvLen * impPrgFrm.ProgressMaxValue / Data.ImportTotalSize;
 						impPrgFrm.changeValue(cnt);
 					}
 					// The import is complete after 64 KiB. The success reply is sent to the device
 					// and State is moved to 4 before the conversion, so later reports are not
 					// appended.
-					if (65536 <= rsvLen)
+					if (Data.ImportTotalSize <= rsvLen)
 					{
 						impPrgFrm.Close();
 						impBinaryFile.Close();
@@ -2056,11 +2056,11 @@ namespace DCmALink
 						// kindData 6 is taken as success of the clock set and 21 as failure.
 						// Either way State returns to 1, which stops the timeout in
 						// MainFormTimer_Tick.
-						case 6:
+						case Data.PAR_TO_PC_ACK:
 							MeasureState.Instance.State = 1;
 							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("SetDateToDeviceOK"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							break;
-						case 21:
+						case Data.PAR_TO_PC_NACK:
 							MeasureState.Instance.State = 1;
 							MessageBox.Show(ResourceMng.Instance.resMgr.GetString("SetDateToDeviceNG"), APP.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							break;
@@ -2096,17 +2096,17 @@ namespace DCmALink
 					errorNumber = error.errorNumber;
 				}
 				errCount++;
-				if (errCount < 2)
+				if (errCount < Error.ERR_CNT_MAX)
 				{
 					return;
 				}
 				///>  ハンドルが残っていれば閉じる
 				if (error.deviceMngNum >= 0 &&
-					DeviceInfoMng.Instance.UiDevInfo.handle != (IntPtr)(-1))
+					DeviceInfoMng.Instance.UiDevInfo.handle != (IntPtr)InvalidCode.INVALID_HANDLE_VALUE)
 				{
 					DeviceInfoMng.closeHandle(DeviceInfoMng.Instance.UiDevInfo);
 					DeviceInfoMng.Instance.UiDevInfo.devicePathname = null;
-					DeviceInfoMng.Instance.UiDevInfo.handle = (IntPtr)(-1);
+					DeviceInfoMng.Instance.UiDevInfo.handle = (IntPtr)InvalidCode.INVALID_HANDLE_VALUE;
 				}
 				errCount = 0;
 				if (!errDisp)
@@ -2269,11 +2269,11 @@ namespace DCmALink
 				// first record carrying the same session number as record 0 with bit 7 of byte 0
 				// set, taken here as the start of a recording. If none is found, traceIndex stays
 				// 0.
-				for (int i = 0; i < 500; i++)
+				for (int i = 0; i < Session.LAST_PAGE; i++)
 				{
-					if (sessionNumOld == data[i * 128 + 1])
+					if (sessionNumOld == data[i * ImportDef.PageSize + Session.NUM_OFS])
 					{
-						if ((data[i * 128 + 0] & 0x80) != 0)
+						if ((data[i * ImportDef.PageSize + Session.INFO_OFS] & Session.START_BIT) != 0)
 						{
 							traceIndex = i;
 							break;
@@ -2282,12 +2282,12 @@ namespace DCmALink
 				}
 				// Bytes 2 to 7 of a record hold year, month, day, hour, minute and second in BCD.
 				// For example, year byte 0x15 becomes "2015".
-				string dateYY = "20" + cnvBCDtoInt(data[traceIndex * 128 + 2]).ToString("D2");
-				dateYY += "/" + cnvBCDtoInt(data[traceIndex * 128 + 3]).ToString("D2");
-				dateYY += "/" + cnvBCDtoInt(data[traceIndex * 128 + 4]).ToString("D2") + " ";
-				dateYY += cnvBCDtoInt(data[traceIndex * 128 + 5]).ToString("D2") + ":";
-				dateYY += cnvBCDtoInt(data[traceIndex * 128 + 6]).ToString("D2") + ":";
-				dateYY += cnvBCDtoInt(data[traceIndex * 128 + 7]).ToString("D2");
+				string dateYY = "20" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
+				dateYY += "/" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
+				dateYY += "/" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
+				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
+				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
+				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
 
 				DateTime time1 = DateTime.ParseExact("2000/01/01 00:00:00", DEFS.DATE_FORM, null);
 				time1 = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
@@ -2296,9 +2296,9 @@ namespace DCmALink
 				dateYY = dateYY + "," + sessionNumOld.ToString("##0") + ",";
 				// Header bit 4 gives the memory mode and bit 3 the event flag. The low three bits
 				// give the interval number, 1 to 7, which indexes intervalArray with 1 subtracted.
-				dateYY = dateYY + ((data[traceIndex * 128 + 0] >> 4) & 0x01).ToString("0") + ",";
-				dateYY = dateYY + ((data[traceIndex * 128 + 0] >> 3) & 0x01).ToString("0") + ",";
-				int intervalNo = (data[traceIndex * 128 + 0] & 0x07);
+				dateYY = dateYY + ((data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
+				dateYY = dateYY + ((data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
+				int intervalNo = (data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] & Session.INTERVAL_BIT);
 				// A zero interval number would index intervalArray at -1, so it is rejected before
 				// any file is created.
 				if (intervalNo == 0)
@@ -2321,17 +2321,17 @@ namespace DCmALink
 				byte[] Cmd = new byte[3];
 				// Pass 1 writes from the start record up to record 500, or until the session
 				// number changes.
-				for (index2 = traceIndex; (index2 < 500) && (sessionNumOld == data[index2 * 128 + 1]); index2++)
+				for (index2 = traceIndex; (index2 < Session.LAST_PAGE) && (sessionNumOld == data[index2 * ImportDef.PageSize + Session.NUM_OFS]); index2++)
 				{
 					// Each record carries 40 readings of 3 bytes starting at offset 8, so 8 + 40 ×
 					// 3 = 128. A reading with bytes 1 and 2 both 0xFF marks the unused rest of the
 					// record.
-					for (int index1 = 0; index1 < 40; index1++)
+					for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
 					{
 						Line = null;
 						Cmd = new byte[3] { 0, 0, 0 };
-						System.Array.Copy(data, (index2 * 128) + 8 + (index1 * 3), Cmd, 0, 3);
-						if ((Cmd[1] == 0xFF) && (Cmd[2] == 0xFF))
+						System.Array.Copy(data, (index2 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
+						if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 						{
 							break;
 						}
@@ -2344,7 +2344,7 @@ namespace DCmALink
 
 					}
 					index = index2;
-					progressVal += 128;
+					progressVal += ImportDef.PageSize;
 					progressUpdate(progressVal);
 				}
 
@@ -2353,14 +2353,14 @@ namespace DCmALink
 				// samples stay in time order.
 				if (traceIndex != 0)
 				{
-					for (index2 = 0; (index2 < traceIndex) && (sessionNumOld == data[index2 * 128 + 1]); index2++)
+					for (index2 = 0; (index2 < traceIndex) && (sessionNumOld == data[index2 * ImportDef.PageSize + Session.NUM_OFS]); index2++)
 					{
-						for (int index1 = 0; index1 < 40; index1++)
+						for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
 						{
 							Line = null;
 							Cmd = new byte[] { 0, 0, 0 };
-							System.Array.Copy(data, (index2 * 128) + 8 + (index1 * 3), Cmd, 0, 3);
-							if ((Cmd[1] == 0xFF) && (Cmd[2] == 0xFF))
+							System.Array.Copy(data, (index2 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
+							if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 							{
 								break;
 							}
@@ -2370,7 +2370,7 @@ namespace DCmALink
 							nextTime = nextTime.AddSeconds(intervalArray[intervalNo - 1]);
 						}
 						index = index2;
-						progressVal += 128;
+						progressVal += ImportDef.PageSize;
 						progressUpdate(progressVal);
 					}
 				}
@@ -2386,7 +2386,7 @@ namespace DCmALink
 				int index5;
 				if (traceIndex == 0)
 				{
-					index5 = 500;
+					index5 = Session.LAST_PAGE;
 				}
 				else
 				{
@@ -2397,27 +2397,27 @@ namespace DCmALink
 				while (index3 < index5)
 				{
 
-					if (sessionNumOld != data[index3 * 128 + 1])
+					if (sessionNumOld != data[index3 * ImportDef.PageSize + Session.NUM_OFS])
 					{
-						sessionNumOld = data[index3 * 128 + 1];
+						sessionNumOld = data[index3 * ImportDef.PageSize + Session.NUM_OFS];
 						dateYY = null;
 						// A record whose bytes 0 and 1 are both 0xFF is treated as unused, which
 						// ends the scan.
-						if ((sessionNumOld == 0xFF) && (data[index3 * 128 + 0] == 0xFF))
+						if ((sessionNumOld == 0xFF) && (data[index3 * ImportDef.PageSize + Session.INFO_OFS] == 0xFF))
 						{
 							break;
 						}
-						dateYY = "20" + cnvBCDtoInt(data[index3 * 128 + 2]).ToString("D2");
-						dateYY = dateYY + "/" + cnvBCDtoInt(data[index3 * 128 + 3]).ToString("D2");
-						dateYY = dateYY + "/" + cnvBCDtoInt(data[index3 * 128 + 4]).ToString("D2") + " ";
-						dateYY = dateYY + cnvBCDtoInt(data[index3 * 128 + 5]).ToString("D2") + ":";
-						dateYY = dateYY + cnvBCDtoInt(data[index3 * 128 + 6]).ToString("D2") + ":";
-						dateYY = dateYY + cnvBCDtoInt(data[index3 * 128 + 7]).ToString("D2");
+						dateYY = "20" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
+						dateYY = dateYY + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
+						dateYY = dateYY + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
+						dateYY = dateYY + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
+						dateYY = dateYY + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
+						dateYY = dateYY + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
 						nextTime = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
 						dateYY = dateYY + "," + sessionNumOld.ToString("##0") + ",";
-						dateYY = dateYY + ((data[index3 * 128 + 0] >> 4) & 0x01).ToString("0") + ",";
-						dateYY = dateYY + ((data[index3 * 128 + 0] >> 3) & 0x01).ToString("0") + ",";
-						intervalNo = (data[index3 * 128 + 0] & 0x07);
+						dateYY = dateYY + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
+						dateYY = dateYY + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
+						intervalNo = (data[index3 * ImportDef.PageSize + Session.INFO_OFS] & Session.INTERVAL_BIT);
 						dateYY = dateYY + intervalNo.ToString("0");
 						newFileName = pathName + "\\Session" + sessionNumOld.ToString("000") + ".csv";
 						fs = System.IO.File.Create(newFileName);
@@ -2428,14 +2428,14 @@ namespace DCmALink
 					FileWriter = new StreamWriter(newFileName, true, System.Text.Encoding.GetEncoding("us-ascii"));
 					for (; index3 < index5; index3++)
 					{
-						if (sessionNumOld != data[index3 * 128 + 1])
+						if (sessionNumOld != data[index3 * ImportDef.PageSize + Session.NUM_OFS])
 							break;
-						for (int index1 = 0; index1 < 40; index1++)
+						for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
 						{
 							Line = null;
 							Cmd = new byte[] { 0, 0, 0 };
-							System.Array.Copy(data, (index3 * 128) + 8 + (index1 * 3), Cmd, 0, 3);
-							if ((Cmd[1] == 0xFF) && (Cmd[2] == 0xFF))
+							System.Array.Copy(data, (index3 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
+							if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 							{
 								break;
 							}
@@ -2453,7 +2453,7 @@ namespace DCmALink
 					}
 					else
 					{
-						if (sessionNumOld != data[index3 * 128 + 1])
+						if (sessionNumOld != data[index3 * ImportDef.PageSize + Session.NUM_OFS])
 						{
 							//次セッション
 							CloseFlag = true;
@@ -2465,12 +2465,12 @@ namespace DCmALink
 						FileWriter.WriteLine(dateYY);
 						FileWriter.Close();
 					}
-					progressVal += 128;
+					progressVal += ImportDef.PageSize;
 					progressUpdate(progressVal);
 				}
 				// Record 500 begins the memo area. 0xFF in its first byte means no memos, and in
 				// that case Log.bin is left on disk.
-				if (data[500 * 128 + 0] == 0xFF)
+				if (data[Session.LAST_PAGE * ImportDef.PageSize + Session.MEMO_OFS] == 0xFF)
 				{
 					if (impPrgFrm != null)
 					{
@@ -2487,21 +2487,21 @@ namespace DCmALink
 				FileWriter = new StreamWriter(newFileName, true, System.Text.Encoding.GetEncoding("us-ascii"));
 				// The memo records, 500 to 511, hold 42 readings of 3 bytes each, packed from
 				// offset 0 with no header. The lines carry no timestamp.
-				for (index2 = 500; index2 < 512; index2++)
+				for (index2 = Session.LAST_PAGE; index2 < Session.MEMO_LAST_PAGE; index2++)
 				{
-					for (int index1 = 0; index1 < 42; index1++)
+					for (int index1 = 0; index1 < Session.MEMO_CNT; index1++)
 					{
 						Line = null;
 						Cmd = new byte[] { 0, 0, 0 };
-						System.Array.Copy(data, (index2 * 128) + (index1 * 3), Cmd, 0, 3);
-						if ((Cmd[1] == 0xFF) && (Cmd[2] == 0xFF))
+						System.Array.Copy(data, (index2 * ImportDef.PageSize) + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
+						if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 						{
 							break;
 						}
 						Line = chgValueToStr(ref Cmd);
 						FileWriter.WriteLine(Line);
 					}
-					progressVal += 128;
+					progressVal += ImportDef.PageSize;
 					progressUpdate(progressVal);
 				}
 				FileWriter.Close();
@@ -2538,7 +2538,7 @@ namespace DCmALink
 				{
 					impPrgFrm.setText((size / 1024).ToString() + "K" + ResourceMng.Instance.resMgr.GetString("ImportProgress"));
 				}
-				int cnt = size * impPrgFrm.ProgressMaxValue / (65536);
+				int cnt = size * impPrgFrm.ProgressMaxValue / Data.ImportTotalSize;
 				impPrgFrm.changeValue(cnt);
 			}
 		}
@@ -2551,19 +2551,19 @@ namespace DCmALink
 		public String chgValueToStr(ref Byte[] value)
 		{
 			String recvValueStr = null;
-			if ((value[0] & 0x08) == 0x08)
+			if ((value[MeasValue.INF_OFS] & MeasValue.SIGN_BIT) == MeasValue.SIGN_BIT)
 			{
 				recvValueStr = MeasValue.MINUS;
 			}
-			if ((value[0] & 0x40) == 0x40)
+			if ((value[MeasValue.INF_OFS] & MeasValue.OL_BIT) == MeasValue.OL_BIT)
 			{
 				recvValueStr = recvValueStr + MeasValue.OL;
 			}
 			else
 			{
 
-				int decPoint = value[0] & 0x07;
-				double valueDouble = ((UInt16)((value[1] << 8) | value[2]));
+				int decPoint = value[MeasValue.INF_OFS] & MeasValue.DECP_BIT;
+				double valueDouble = ((UInt16)((value[MeasValue.VALH_OFS] << 8) | value[MeasValue.VALL_OFS]));
 				valueDouble = valueDouble / Math.Pow(10, decPoint);
 				String[] decimalFormat = { "####0", "###0.0", "##0.00" };
 				// Only 0 to 2 decimal places have a format. A larger value shows an error and
@@ -2578,7 +2578,7 @@ namespace DCmALink
 					return null;
 				}
 			}
-			if ((value[0] & 0x10) == 0x10)
+			if ((value[MeasValue.INF_OFS] & MeasValue.BAT_BIT) == MeasValue.BAT_BIT)
 			{
 				recvValueStr = recvValueStr + ", LB";
 			}
@@ -2602,7 +2602,7 @@ namespace DCmALink
 			if (MeasureState.Instance.State == 5)
 			{
 				rcvWaitCounter++;
-				if (4 < rcvWaitCounter)
+				if (SYS_DEF.RCV_TIME_OUT < rcvWaitCounter)
 				{
 					MeasureState.Instance.State = 1;
 					rcvWaitCounter = 0;
@@ -2618,7 +2618,7 @@ namespace DCmALink
 			else if (MeasureState.Instance.State == 6)
 			{
 				rcvWaitCounter++;
-				if (4 < this.rcvWaitCounter)
+				if (SYS_DEF.RCV_TIME_OUT < this.rcvWaitCounter)
 				{
 					MeasureState.Instance.State = 1;
 					rcvWaitCounter = 0;

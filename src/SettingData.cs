@@ -304,7 +304,7 @@ namespace DCmALink
 
         public void setDefault()
         {
-            Language = 1;
+            Language = LANGUAGE.JAPANESE;
         }
         #endregion
 

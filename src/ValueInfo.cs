@@ -10,7 +10,7 @@ namespace DCmALink
         private DateTime _date;
         private Int32 _length;
         private Int32 _kindData;
-        private byte[] _rawData = new byte[64];
+        private byte[] _rawData = new byte[Data.RcvDataLength];
 
         /// <summary>
         /// Copy constructor that takes the date only; the length, kind and payload keep their
