@@ -47,9 +47,9 @@ namespace DCmALink
 
             // The buffer is copied before the result is checked, so a failed read still costs one
             // copy.
-            if (rcvResult != (int)Error.OK)
+            if (rcvResult != Error.OK)
             {
-                return (int)rcvResult;
+                return rcvResult;
             }
 
             // Shifts the payload left by one so that rawData[0] is report byte 1; 64 bytes fill

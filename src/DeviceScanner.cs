@@ -171,9 +171,9 @@ namespace DCmALink
             string model = null;
 
             // Formats the id as four lowercase hex digits to match the path text.
-            if (deviceName.IndexOf("vid_" + ((UInt16)VID.DL10MA).ToString("x4")) >= 0)
+            if (deviceName.IndexOf("vid_" + VID.DL10MA.ToString("x4")) >= 0)
             {
-                if (deviceName.IndexOf("pid_" + ((UInt16)PID.DL10MA).ToString("x4")) >= 0)
+                if (deviceName.IndexOf("pid_" + PID.DL10MA.ToString("x4")) >= 0)
                 {
                     model = MODEL.DL10MA;
                 }

@@ -203,7 +203,6 @@ namespace DCmALink
 
 			defaultHeight = this.Height;
 			defaultWidth = this.Width;
-			defaultLocation = new System.Drawing.Point();
 			defaultLocation = this.Location;
 
 			///> 表示データクリア
@@ -850,8 +849,7 @@ namespace DCmALink
 				chart1.ChartAreas[0].CursorX.SetCursorPosition(savePosX);
 				chart1.ChartAreas[0].CursorY.SetCursorPosition(savePosY);
 
-				int index = result.PointIndex;
-				setCurrentCursor(index);
+				setCurrentCursor(result.PointIndex);
 
 				dataGridDataList.CurrentCell = dataGridDataList[0, preDataRowIndex];
 			}
@@ -1042,8 +1040,7 @@ namespace DCmALink
 			{
 				if (sessionArray[i].isMemo)
 				{
-					SESSION_FILE tmpSession = new SESSION_FILE();
-					tmpSession = sessionArray[i];
+					SESSION_FILE tmpSession = sessionArray[i];
 					for (int j = i + 1; j <= cnt1; j++)
 					{
 						sessionArray[j - 1] = sessionArray[j];
@@ -1085,7 +1082,7 @@ namespace DCmALink
 							if(FileDef.MAX_LINE_NUM < sessionArray[i].lineCount) {
 								for (int j = 0; j < (sessionArray[i].lineCount - FileDef.MAX_LINE_NUM); j++)
 								{
-									string line = RemReader.ReadLine();
+									RemReader.ReadLine();
 									rowCnt++;
 								}
 							}
@@ -1428,7 +1425,7 @@ namespace DCmALink
 								throw new System.ArgumentOutOfRangeException(ResourceMng.Instance.resMgr.GetString("InvalidSessionNum"));
 							}
 							newFileName = pathName + "\\Session" + newFileName + ".csv";
-							outFiles[i] = (newFileName);
+							outFiles[i] = newFileName;
 							System.IO.FileStream fs = System.IO.File.Create(newFileName);
 							fs.Close();
 							StreamWriter FileWriter = new StreamWriter(newFileName, true, System.Text.Encoding.GetEncoding("us-ascii"));
@@ -1454,8 +1451,7 @@ namespace DCmALink
 								// each card file is converted.
 								if ((str == null) || (str == "\r\n") || (str.IndexOf(SD_FILE.start) == 0))
 									break;
-								string Line = null;
-								Line = nextTime1.ToString(DEFS.DATE_FORM) + ", ";
+								string Line = nextTime1.ToString(DEFS.DATE_FORM) + ", ";
 								Line += str;
 								FileWriter.WriteLine(Line);
 								nextTime1 = nextTime1.AddSeconds(intervalArray[intervalNum - 1]);
@@ -1541,10 +1537,8 @@ namespace DCmALink
 
 								double tmpVal = 0.0;
 								int count = 0;
-								bool bIsBiggerThanRange = false;
-								bIsBiggerThanRange = (data.Trim() == MeasValue.OL);
-								bool bIsSmallerThanRange = false;
-								bIsSmallerThanRange = (data.Trim() == MeasValue.MINUS_OL);
+								bool bIsBiggerThanRange = (data.Trim() == MeasValue.OL);
+								bool bIsSmallerThanRange = (data.Trim() == MeasValue.MINUS_OL);
 								string dataX = datas[0];
 								if (double.TryParse(data, out tmpVal)
 									|| bIsBiggerThanRange || bIsSmallerThanRange)
@@ -1872,8 +1866,7 @@ namespace DCmALink
 			// and second, each one byte in binary rather than BCD.
 			byte[] buff = new byte[7];
 			buff[0] = Data.PC_TO_DEV_DATE_INF;
-			int dt = DateTime.Now.Year - 2000;
-			buff[1] = (byte)dt;
+			buff[1] = (byte)(DateTime.Now.Year - 2000);
 			buff[2] = (byte)DateTime.Now.Month;
 			buff[3] = (byte)DateTime.Now.Day;
 			buff[4] = (byte)DateTime.Now.Hour;
@@ -2289,9 +2282,7 @@ namespace DCmALink
 				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
 				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
 
-				DateTime time1 = DateTime.ParseExact("2000/01/01 00:00:00", DEFS.DATE_FORM, null);
-				time1 = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
-				DateTime nextTime = time1;
+				DateTime nextTime = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
 
 				dateYY = dateYY + "," + sessionNumOld.ToString("##0") + ",";
 				// Header bit 4 gives the memory mode and bit 3 the event flag. The low three bits
@@ -2328,8 +2319,6 @@ namespace DCmALink
 					// record.
 					for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
 					{
-						Line = null;
-						Cmd = new byte[3] { 0, 0, 0 };
 						System.Array.Copy(data, (index2 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
 						if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 						{
@@ -2357,8 +2346,6 @@ namespace DCmALink
 					{
 						for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
 						{
-							Line = null;
-							Cmd = new byte[] { 0, 0, 0 };
 							System.Array.Copy(data, (index2 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
 							if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 							{
@@ -2432,8 +2419,6 @@ namespace DCmALink
 							break;
 						for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
 						{
-							Line = null;
-							Cmd = new byte[] { 0, 0, 0 };
 							System.Array.Copy(data, (index3 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
 							if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 							{
@@ -2491,8 +2476,6 @@ namespace DCmALink
 				{
 					for (int index1 = 0; index1 < Session.MEMO_CNT; index1++)
 					{
-						Line = null;
-						Cmd = new byte[] { 0, 0, 0 };
 						System.Array.Copy(data, (index2 * ImportDef.PageSize) + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
 						if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 						{

@@ -23,8 +23,7 @@ namespace DCmALink
             try
             {
                 //載入執行程式
-                Assembly ass = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe"
-                    + "");
+                Assembly ass = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
 
                 //動態生成類別
                 Type type = ass.GetType(modelName);
@@ -53,8 +52,7 @@ namespace DCmALink
             try
             {
                 //載入執行程式
-                Assembly ass = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe"
-                    + "");
+                Assembly ass = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
 
                 //動態生成類別
                 Type type = ass.GetType(modelName);
