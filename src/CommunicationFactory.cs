@@ -21,10 +21,10 @@ namespace DCmALink
             try
             {
                 //載入執行程式
-                Assembly ass = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
+                Assembly assembly = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
 
                 //動態生成類別
-                Type type = ass.GetType(typeName);
+                Type type = assembly.GetType(typeName);
 
                 //將該類別指派給介面
                 factory = (CommunicationFactory)Activator.CreateInstance(type);

@@ -38,12 +38,12 @@ namespace DCmALink
 
             // The native call hands back its own buffer through the out parameter, and that
             // buffer is what gets copied and freed.
-            IntPtr maxDataAddr;
-            int rcvResult = getDmmData(Handle, Data.HidRcvLength, out maxDataAddr);
+            IntPtr rcvDataAddr;
+            int rcvResult = getDmmData(Handle, Data.HidRcvLength, out rcvDataAddr);
 
             byte[] r_buf = new Byte[Data.HidRcvLength];
-            Marshal.Copy(maxDataAddr, r_buf, 0, Data.HidRcvLength);
-            Marshal.FreeHGlobal(maxDataAddr);
+            Marshal.Copy(rcvDataAddr, r_buf, 0, Data.HidRcvLength);
+            Marshal.FreeHGlobal(rcvDataAddr);
 
             // The buffer is copied before the result is checked, so a failed read still costs one
             // copy.

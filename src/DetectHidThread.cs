@@ -56,7 +56,7 @@ namespace DCmALink
                 else
                 {
                     // Initialised once, right after creation and before the loop first uses it.
-                    scanner.initilize();
+                    scanner.initialize();
                 }
             }
             else

@@ -25,7 +25,7 @@ namespace DCmALink
         /// <summary>
         /// Must run before the stored array is used, because the array elements start out null.
         /// </summary>
-        public void initilize()
+        public void initialize()
         {
             for (int i = 0; i < SYS_DEF.DEV_MAX; ++i)
             {

@@ -111,8 +111,8 @@ namespace DCmALink
         }
         #endregion
 
-        #region stratMeasure
-        public void stratMeasure(IntPtr handle)
+        #region startMeasure
+        public void startMeasure(IntPtr handle)
         {
             if (getter != null)
             {

@@ -375,8 +375,8 @@ namespace DCmALink
 		/// <param name="getter"><see cref="GetMeasureDataThread"/>にセットするGetter名を返す変数</param>
 		private void getMeasGetterName(out string factory, out string getter)
 		{
-			string aaa = DeviceInfoMng.Instance.UiDevInfo.dmmModel;
-			switch (aaa)
+			string dmmModel = DeviceInfoMng.Instance.UiDevInfo.dmmModel;
+			switch (dmmModel)
 			{
 				case MODEL.DL10MA:
 					factory = "DCmALink.UsbFactory";
@@ -423,7 +423,7 @@ namespace DCmALink
 						getMeasGetterName(out factory, out getter);
 
 						getMeasThread.setMeasGetter(factory, getter, 0/*UIにあわせてしまう*/);
-						getMeasThread.stratMeasure(tmpHandle);
+						getMeasThread.startMeasure(tmpHandle);
 						MeasureState.Instance.State = 1;
 						enableDevice(true);
 						return true;
@@ -575,14 +575,14 @@ namespace DCmALink
 						dataGridSession.Rows[preRowIndex].Cells[i].Style.BackColor = System.Drawing.Color.White;
 					}
 				}
-				Boolean Flag = false;
+				Boolean bIsAlreadyLoaded = false;
 				// When the first selection is row 0, setSessionData is skipped because dispWholeUI
 				// loads row 0 itself.
 				if (preRowIndex == -1)
 				{
 					if (rowIndex == 0)
 					{
-						Flag = true;
+						bIsAlreadyLoaded = true;
 					}
 				}
 				preRowIndex = rowIndex;
@@ -601,7 +601,7 @@ namespace DCmALink
 					labelLBDate.Text = null;
 					this.pictureBoxLB.Visible = false;
 				}
-				if (!Flag)
+				if (!bIsAlreadyLoaded)
 				{
 					setSessionData();
 				}
@@ -703,7 +703,7 @@ namespace DCmALink
 				dataGridDataList.Rows[rowIndex].Cells[i].Style.BackColor = System.Drawing.Color.Cyan;
 			}
 
-			Boolean flag = false;
+			Boolean bIsOutOfRange = false;
 
 			// Numeric cells hold a double and OL cells hold a string. Only a double can be cast
 			// for the chart label.
@@ -711,12 +711,12 @@ namespace DCmALink
 			{
 				if (dataGridDataList.Rows[rowIndex].Cells[2].Value.GetType() == typeof(string))
 				{
-					flag = (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == MeasValue.OL || (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == MeasValue.MINUS_OL;
+					bIsOutOfRange = (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == MeasValue.OL || (string)dataGridDataList.Rows[rowIndex].Cells[2].Value == MeasValue.MINUS_OL;
 				}
 				if (chart1.Series[0].Points.Count > 0)
 				{
 					///> OLでない場合のみ実行
-					if (flag == false)
+					if (bIsOutOfRange == false)
 					{
 						// 選択したデータ点を強調
 						chart1.Series[0].Points[rowIndex].MarkerStyle = MarkerStyle.Square;
@@ -744,7 +744,7 @@ namespace DCmALink
 				{
 					// When the previously selected row was the min or max point, its colored
 					// marker and label are restored. Otherwise its highlight is removed.
-					int Ses = dataGridSession.CurrentRow.Index;
+					int sessionRow = dataGridSession.CurrentRow.Index;
 					// 元のデータ点の強調を消す
 					chart1.Series[0].Points[preDataRowIndex].MarkerStyle = MarkerStyle.None;
 					chart1.Series[0].Points[preDataRowIndex].MarkerSize = 0;
@@ -753,14 +753,14 @@ namespace DCmALink
 					if (dataGridDataList.Rows[preDataRowIndex].Cells[2].Value != null)
 					{
 						// 最小値・最大値のデータ点を強調
-						if ((preDataRowIndex == sessionArray[Ses].minRow) && (!sessionArray[Ses].isThereMinusOL))
+						if ((preDataRowIndex == sessionArray[sessionRow].minRow) && (!sessionArray[sessionRow].isThereMinusOL))
 						{
 							chart1.Series[0].Points[preDataRowIndex].MarkerStyle = MarkerStyle.Circle;
 							chart1.Series[0].Points[preDataRowIndex].MarkerSize = 10;
 							chart1.Series[0].Points[preDataRowIndex].MarkerColor = System.Drawing.Color.Blue;
 							chart1.Series[0].Points[preDataRowIndex].Label = dataGridDataList.Rows[preDataRowIndex].Cells[1].Value + "\n" + Math.Round((double)dataGridDataList.Rows[preDataRowIndex].Cells[2].Value, 2);
 						}
-						if ((preDataRowIndex == sessionArray[Ses].maxRow) && (sessionArray[Ses].isThereOL == false))
+						if ((preDataRowIndex == sessionArray[sessionRow].maxRow) && (sessionArray[sessionRow].isThereOL == false))
 						{
 							chart1.Series[0].Points[preDataRowIndex].MarkerStyle = MarkerStyle.Circle;
 							chart1.Series[0].Points[preDataRowIndex].MarkerSize = 10;
@@ -869,11 +869,9 @@ namespace DCmALink
 		/// </summary>
 		private void ReSetInterval()
 		{
-			// The variable names are swapped, but Math.Abs makes the span positive, so the Y grid
-			// still gets 10 divisions of the visible range.
-			double max = chart1.ChartAreas[0].AxisY.ScaleView.ViewMinimum;
-			double min = chart1.ChartAreas[0].AxisY.ScaleView.ViewMaximum;
-			double val = Math.Abs(min - max);
+			double min = chart1.ChartAreas[0].AxisY.ScaleView.ViewMinimum;
+			double max = chart1.ChartAreas[0].AxisY.ScaleView.ViewMaximum;
+			double val = Math.Abs(max - min);
 			chart1.ChartAreas[0].AxisY.Interval = val / 10.0;
 		}
 		// グラフ再描画
@@ -1798,13 +1796,13 @@ namespace DCmALink
 		/// <summary>
 		/// 波形グラフに表示していた情報を削る
 		/// </summary>
-		/// <param name="exceptSessinLabel">セッション情報は削らない場合true</param>
-		private void clearDispGraphText(Boolean exceptSessinLabel)
+		/// <param name="exceptSessionLabel">セッション情報は削らない場合true</param>
+		private void clearDispGraphText(Boolean exceptSessionLabel)
 		{
 
 			this.labelMaxValue.Text = null;
 			this.labelMinValue.Text = null;
-			if (!exceptSessinLabel)
+			if (!exceptSessionLabel)
 			{
 				this.labelSection.Text = null;
 				this.FolderName.Text = null;
@@ -1819,8 +1817,8 @@ namespace DCmALink
 		/// <summary>
 		/// 削られた際の波形グラフ等の情報を削る
 		/// </summary>
-		/// <param name="exceptSessinLabel">セッション情報は削らない場合true</param>
-		private void clearDispValue(Boolean exceptSessinLabel)
+		/// <param name="exceptSessionLabel">セッション情報は削らない場合true</param>
+		private void clearDispValue(Boolean exceptSessionLabel)
 		{
 			this.labelSelNum.Text = null;
 			this.labelInterval.Text = null;
@@ -1828,7 +1826,7 @@ namespace DCmALink
 			this.labelRecMode.Text = null;
 			this.labelLBDate.Text = null;
 
-			clearDispGraphText(exceptSessinLabel);
+			clearDispGraphText(exceptSessionLabel);
 		}
 		
 		/// <summary>
@@ -2275,20 +2273,20 @@ namespace DCmALink
 				}
 				// Bytes 2 to 7 of a record hold year, month, day, hour, minute and second in BCD.
 				// For example, year byte 0x15 becomes "2015".
-				string dateYY = "20" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
-				dateYY += "/" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
-				dateYY += "/" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
-				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
-				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
-				dateYY += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
+				string sessionLine = "20" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
+				sessionLine += "/" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
+				sessionLine += "/" + cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
+				sessionLine += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
+				sessionLine += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
+				sessionLine += cnvBCDtoInt(data[traceIndex * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
 
-				DateTime nextTime = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
+				DateTime nextTime = DateTime.ParseExact(sessionLine, DEFS.DATE_FORM, null);
 
-				dateYY = dateYY + "," + sessionNumOld.ToString("##0") + ",";
+				sessionLine = sessionLine + "," + sessionNumOld.ToString("##0") + ",";
 				// Header bit 4 gives the memory mode and bit 3 the event flag. The low three bits
 				// give the interval number, 1 to 7, which indexes intervalArray with 1 subtracted.
-				dateYY = dateYY + ((data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
-				dateYY = dateYY + ((data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
+				sessionLine = sessionLine + ((data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
+				sessionLine = sessionLine + ((data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
 				int intervalNo = (data[traceIndex * ImportDef.PageSize + Session.INFO_OFS] & Session.INTERVAL_BIT);
 				// A zero interval number would index intervalArray at -1, so it is rejected before
 				// any file is created.
@@ -2296,7 +2294,7 @@ namespace DCmALink
 				{
 					throw new System.ArgumentOutOfRangeException(ResourceMng.Instance.resMgr.GetString("IntervalIsZero"));
 				}
-				dateYY += intervalNo.ToString("0");
+				sessionLine += intervalNo.ToString("0");
 				///> インポート先フォルダパス取得
 				string pathName = importPath + System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss");
 				importPathDate = pathName;
@@ -2365,7 +2363,7 @@ namespace DCmALink
 				// "start,session,mode,event,interval". dispWholeUI reads this last non-empty line
 				// to recognise the file.
 				FileWriter.WriteLine("");
-				FileWriter.WriteLine(dateYY);
+				FileWriter.WriteLine(sessionLine);
 				FileWriter.Close();
 				// The remaining sessions are scanned from the record after the last one written up
 				// to the end of the ring: either 500, or traceIndex when the ring wrapped.
@@ -2387,25 +2385,25 @@ namespace DCmALink
 					if (sessionNumOld != data[index3 * ImportDef.PageSize + Session.NUM_OFS])
 					{
 						sessionNumOld = data[index3 * ImportDef.PageSize + Session.NUM_OFS];
-						dateYY = null;
+						sessionLine = null;
 						// A record whose bytes 0 and 1 are both 0xFF is treated as unused, which
 						// ends the scan.
 						if ((sessionNumOld == 0xFF) && (data[index3 * ImportDef.PageSize + Session.INFO_OFS] == 0xFF))
 						{
 							break;
 						}
-						dateYY = "20" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
-						dateYY = dateYY + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
-						dateYY = dateYY + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
-						dateYY = dateYY + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
-						dateYY = dateYY + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
-						dateYY = dateYY + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
-						nextTime = DateTime.ParseExact(dateYY, DEFS.DATE_FORM, null);
-						dateYY = dateYY + "," + sessionNumOld.ToString("##0") + ",";
-						dateYY = dateYY + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
-						dateYY = dateYY + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
+						sessionLine = "20" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
+						sessionLine = sessionLine + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
+						sessionLine = sessionLine + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
+						sessionLine = sessionLine + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
+						sessionLine = sessionLine + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
+						sessionLine = sessionLine + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
+						nextTime = DateTime.ParseExact(sessionLine, DEFS.DATE_FORM, null);
+						sessionLine = sessionLine + "," + sessionNumOld.ToString("##0") + ",";
+						sessionLine = sessionLine + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
+						sessionLine = sessionLine + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
 						intervalNo = (data[index3 * ImportDef.PageSize + Session.INFO_OFS] & Session.INTERVAL_BIT);
-						dateYY = dateYY + intervalNo.ToString("0");
+						sessionLine = sessionLine + intervalNo.ToString("0");
 						newFileName = pathName + "\\Session" + sessionNumOld.ToString("000") + ".csv";
 						fs = System.IO.File.Create(newFileName);
 						fs.Close();
@@ -2447,7 +2445,7 @@ namespace DCmALink
 					if (CloseFlag == true)
 					{
 						FileWriter.WriteLine("");
-						FileWriter.WriteLine(dateYY);
+						FileWriter.WriteLine(sessionLine);
 						FileWriter.Close();
 					}
 					progressVal += ImportDef.PageSize;

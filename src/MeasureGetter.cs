@@ -9,7 +9,7 @@ namespace DCmALink
     public abstract class MeasureGetter
     {
         IntPtr _handle;
-        Int32 _chNum;
+        Int32 _devNum;
 
         public abstract Int32 getMeasureValue(out ValueInfo value);
 
@@ -23,8 +23,8 @@ namespace DCmALink
 
         public Int32 DevNum
         {
-            get { return _chNum; }
-            set { _chNum = value; }
+            get { return _devNum; }
+            set { _devNum = value; }
         }
 
         #endregion

@@ -242,8 +242,8 @@ namespace DCmALink
             {
                 // The empty name is the key's default value; if it is absent the cast gives null and
                 // the MemoryStream constructor throws.
-                byte[] settingDada = (byte[])key.GetValue("");
-                MemoryStream ms = new MemoryStream(settingDada, false);
+                byte[] settingData = (byte[])key.GetValue("");
+                MemoryStream ms = new MemoryStream(settingData, false);
                 Instance = (SettingData)bf.Deserialize(ms);
                 ms.Close();
             }

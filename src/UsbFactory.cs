@@ -23,10 +23,10 @@ namespace DCmALink
             try
             {
                 //載入執行程式
-                Assembly ass = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
+                Assembly assembly = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
 
                 //動態生成類別
-                Type type = ass.GetType(modelName);
+                Type type = assembly.GetType(modelName);
 
                 //將該類別指派給介面
                 scanner = (DeviceScanner)Activator.CreateInstance(type);
@@ -52,10 +52,10 @@ namespace DCmALink
             try
             {
                 //載入執行程式
-                Assembly ass = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
+                Assembly assembly = Assembly.LoadFrom(FormsInfo.Instance.MainForm.ExecuteDir + "\\DCmALink.exe");
 
                 //動態生成類別
-                Type type = ass.GetType(modelName);
+                Type type = assembly.GetType(modelName);
 
                 //將該類別指派給介面
                 getter = (MeasureGetter)Activator.CreateInstance(type);
