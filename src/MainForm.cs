@@ -1031,20 +1031,20 @@ namespace DCmALink
 				}
 			}
 
-			int cnt1 = sessionArray.Length - 1;
-			// Memo files are moved to the end while the order of the other files is kept. cnt1
+			int lastIndex = sessionArray.Length - 1;
+			// Memo files are moved to the end while the order of the other files is kept. lastIndex
 			// shrinks so a memo already moved is not visited again.
-			for (int i = 0; i < cnt1; i++)
+			for (int i = 0; i < lastIndex; i++)
 			{
 				if (sessionArray[i].isMemo)
 				{
 					SESSION_FILE tmpSession = sessionArray[i];
-					for (int j = i + 1; j <= cnt1; j++)
+					for (int j = i + 1; j <= lastIndex; j++)
 					{
 						sessionArray[j - 1] = sessionArray[j];
 					}
-					sessionArray[cnt1] = tmpSession;
-					cnt1--;
+					sessionArray[lastIndex] = tmpSession;
+					lastIndex--;
 					i--;
 				}
 			}
@@ -1395,7 +1395,7 @@ namespace DCmALink
 					{
 						System.IO.Stream myStream;
 						string file = PathNames[i];
-						string file2 = FileNames[i];
+						string fileName = FileNames[i];
 						myStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 						if (myStream != null)
 						{
@@ -1409,7 +1409,7 @@ namespace DCmALink
 							// The session number comes from the file name with "S_" and ".CSV"
 							// removed, so S_012.CSV becomes "012". A name that is not numeric
 							// throws and that file is skipped.
-							string newFileName = file2.Replace("S_", "");
+							string newFileName = fileName.Replace("S_", "");
 							newFileName = newFileName.Replace(".CSV", "");
 							string tmpSession = null;
 							int tmp = 0;
@@ -1441,7 +1441,7 @@ namespace DCmALink
 							string recEndless = startLine[3].Replace(SD_FILE.endless, "");
 							string sessionLine = startTime + "," + tmpSession + "," + recEndless + "," + recEvent + "," + recInterval;
 
-							DateTime nextTime1 = DateTime.ParseExact(startTime, DEFS.DATE_FORM, null);
+							DateTime nextTime = DateTime.ParseExact(startTime, DEFS.DATE_FORM, null);
 							while (true)
 							{
 								str = RemReader.ReadLine();
@@ -1449,10 +1449,10 @@ namespace DCmALink
 								// each card file is converted.
 								if ((str == null) || (str == "\r\n") || (str.IndexOf(SD_FILE.start) == 0))
 									break;
-								string Line = nextTime1.ToString(DEFS.DATE_FORM) + ", ";
+								string Line = nextTime.ToString(DEFS.DATE_FORM) + ", ";
 								Line += str;
 								FileWriter.WriteLine(Line);
-								nextTime1 = nextTime1.AddSeconds(intervalArray[intervalNum - 1]);
+								nextTime = nextTime.AddSeconds(intervalArray[intervalNum - 1]);
 							}
 							FileWriter.WriteLine("");
 							FileWriter.WriteLine(sessionLine);
@@ -2304,33 +2304,33 @@ namespace DCmALink
 				System.IO.FileStream fs = System.IO.File.Create(newFileName);
 				fs.Close();
 				StreamWriter FileWriter = new StreamWriter(newFileName, true, System.Text.Encoding.GetEncoding("us-ascii"));
-				int index = 0;
-				int index2 = 0;
+				int lastRecord = 0;
+				int record = 0;
 				string Line;
-				byte[] Cmd = new byte[3];
+				byte[] valueBytes = new byte[3];
 				// Pass 1 writes from the start record up to record 500, or until the session
 				// number changes.
-				for (index2 = traceIndex; (index2 < Session.LAST_PAGE) && (sessionNumOld == data[index2 * ImportDef.PageSize + Session.NUM_OFS]); index2++)
+				for (record = traceIndex; (record < Session.LAST_PAGE) && (sessionNumOld == data[record * ImportDef.PageSize + Session.NUM_OFS]); record++)
 				{
 					// Each record carries 40 readings of 3 bytes starting at offset 8, so 8 + 40 ×
 					// 3 = 128. A reading with bytes 1 and 2 both 0xFF marks the unused rest of the
 					// record.
-					for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
+					for (int reading = 0; reading < Session.DATA_CNT; reading++)
 					{
-						System.Array.Copy(data, (index2 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
-						if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
+						System.Array.Copy(data, (record * ImportDef.PageSize) + Session.DATA_OFS + (reading * MeasValue.SIZE), valueBytes, 0, MeasValue.SIZE);
+						if ((valueBytes[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (valueBytes[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 						{
 							break;
 						}
 						Line = nextTime.ToString(DEFS.DATE_FORM) + ", ";
-						Line += chgValueToStr(ref Cmd);
+						Line += chgValueToStr(ref valueBytes);
 						FileWriter.WriteLine(Line);
 						// Timestamps are synthesized, not stored. Each reading advances by the
 						// interval in seconds, so interval number 2 steps 10 s per reading.
 						nextTime = nextTime.AddSeconds(intervalArray[intervalNo - 1]);
 
 					}
-					index = index2;
+					lastRecord = record;
 					progressVal += ImportDef.PageSize;
 					progressUpdate(progressVal);
 				}
@@ -2340,21 +2340,21 @@ namespace DCmALink
 				// samples stay in time order.
 				if (traceIndex != 0)
 				{
-					for (index2 = 0; (index2 < traceIndex) && (sessionNumOld == data[index2 * ImportDef.PageSize + Session.NUM_OFS]); index2++)
+					for (record = 0; (record < traceIndex) && (sessionNumOld == data[record * ImportDef.PageSize + Session.NUM_OFS]); record++)
 					{
-						for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
+						for (int reading = 0; reading < Session.DATA_CNT; reading++)
 						{
-							System.Array.Copy(data, (index2 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
-							if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
+							System.Array.Copy(data, (record * ImportDef.PageSize) + Session.DATA_OFS + (reading * MeasValue.SIZE), valueBytes, 0, MeasValue.SIZE);
+							if ((valueBytes[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (valueBytes[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 							{
 								break;
 							}
 							Line = nextTime.ToString(DEFS.DATE_FORM) + ", ";
-							Line += chgValueToStr(ref Cmd);
+							Line += chgValueToStr(ref valueBytes);
 							FileWriter.WriteLine(Line);
 							nextTime = nextTime.AddSeconds(intervalArray[intervalNo - 1]);
 						}
-						index = index2;
+						lastRecord = record;
 						progressVal += ImportDef.PageSize;
 						progressUpdate(progressVal);
 					}
@@ -2367,42 +2367,42 @@ namespace DCmALink
 				FileWriter.Close();
 				// The remaining sessions are scanned from the record after the last one written up
 				// to the end of the ring: either 500, or traceIndex when the ring wrapped.
-				int index4 = index + 1;
-				int index5;
+				int nextRecord = lastRecord + 1;
+				int endRecord;
 				if (traceIndex == 0)
 				{
-					index5 = Session.LAST_PAGE;
+					endRecord = Session.LAST_PAGE;
 				}
 				else
 				{
-					index5 = traceIndex;
+					endRecord = traceIndex;
 				}
 				sessionNumOld = -1;
-				int index3 = index4;
-				while (index3 < index5)
+				int scanRecord = nextRecord;
+				while (scanRecord < endRecord)
 				{
 
-					if (sessionNumOld != data[index3 * ImportDef.PageSize + Session.NUM_OFS])
+					if (sessionNumOld != data[scanRecord * ImportDef.PageSize + Session.NUM_OFS])
 					{
-						sessionNumOld = data[index3 * ImportDef.PageSize + Session.NUM_OFS];
+						sessionNumOld = data[scanRecord * ImportDef.PageSize + Session.NUM_OFS];
 						sessionLine = null;
 						// A record whose bytes 0 and 1 are both 0xFF is treated as unused, which
 						// ends the scan.
-						if ((sessionNumOld == 0xFF) && (data[index3 * ImportDef.PageSize + Session.INFO_OFS] == 0xFF))
+						if ((sessionNumOld == 0xFF) && (data[scanRecord * ImportDef.PageSize + Session.INFO_OFS] == 0xFF))
 						{
 							break;
 						}
-						sessionLine = "20" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
-						sessionLine = sessionLine + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
-						sessionLine = sessionLine + "/" + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
-						sessionLine = sessionLine + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
-						sessionLine = sessionLine + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
-						sessionLine = sessionLine + cnvBCDtoInt(data[index3 * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
+						sessionLine = "20" + cnvBCDtoInt(data[scanRecord * ImportDef.PageSize + Session.DATE_OFS]).ToString("D2");
+						sessionLine = sessionLine + "/" + cnvBCDtoInt(data[scanRecord * ImportDef.PageSize + Session.DATE_MONTH_OFS]).ToString("D2");
+						sessionLine = sessionLine + "/" + cnvBCDtoInt(data[scanRecord * ImportDef.PageSize + Session.DATE_DAY_OFS]).ToString("D2") + " ";
+						sessionLine = sessionLine + cnvBCDtoInt(data[scanRecord * ImportDef.PageSize + Session.DATE_HOUR_OFS]).ToString("D2") + ":";
+						sessionLine = sessionLine + cnvBCDtoInt(data[scanRecord * ImportDef.PageSize + Session.DATE_MINUTE_OFS]).ToString("D2") + ":";
+						sessionLine = sessionLine + cnvBCDtoInt(data[scanRecord * ImportDef.PageSize + Session.DATE_SECOND_OFS]).ToString("D2");
 						nextTime = DateTime.ParseExact(sessionLine, DEFS.DATE_FORM, null);
 						sessionLine = sessionLine + "," + sessionNumOld.ToString("##0") + ",";
-						sessionLine = sessionLine + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
-						sessionLine = sessionLine + ((data[index3 * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
-						intervalNo = (data[index3 * ImportDef.PageSize + Session.INFO_OFS] & Session.INTERVAL_BIT);
+						sessionLine = sessionLine + ((data[scanRecord * ImportDef.PageSize + Session.INFO_OFS] >> 4) & 0x01).ToString("0") + ",";
+						sessionLine = sessionLine + ((data[scanRecord * ImportDef.PageSize + Session.INFO_OFS] >> 3) & 0x01).ToString("0") + ",";
+						intervalNo = (data[scanRecord * ImportDef.PageSize + Session.INFO_OFS] & Session.INTERVAL_BIT);
 						sessionLine = sessionLine + intervalNo.ToString("0");
 						newFileName = pathName + "\\Session" + sessionNumOld.ToString("000") + ".csv";
 						fs = System.IO.File.Create(newFileName);
@@ -2411,32 +2411,32 @@ namespace DCmALink
 					// The writer is opened in append mode on each outer pass. The summary line is
 					// written only once the session number changes or the range ends.
 					FileWriter = new StreamWriter(newFileName, true, System.Text.Encoding.GetEncoding("us-ascii"));
-					for (; index3 < index5; index3++)
+					for (; scanRecord < endRecord; scanRecord++)
 					{
-						if (sessionNumOld != data[index3 * ImportDef.PageSize + Session.NUM_OFS])
+						if (sessionNumOld != data[scanRecord * ImportDef.PageSize + Session.NUM_OFS])
 							break;
-						for (int index1 = 0; index1 < Session.DATA_CNT; index1++)
+						for (int reading = 0; reading < Session.DATA_CNT; reading++)
 						{
-							System.Array.Copy(data, (index3 * ImportDef.PageSize) + Session.DATA_OFS + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
-							if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
+							System.Array.Copy(data, (scanRecord * ImportDef.PageSize) + Session.DATA_OFS + (reading * MeasValue.SIZE), valueBytes, 0, MeasValue.SIZE);
+							if ((valueBytes[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (valueBytes[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 							{
 								break;
 							}
 							Line = nextTime.ToString(DEFS.DATE_FORM) + ", ";
-							Line += chgValueToStr(ref Cmd);
+							Line += chgValueToStr(ref valueBytes);
 							FileWriter.WriteLine(Line);
 							nextTime = nextTime.AddSeconds(intervalArray[intervalNo - 1]);
 						}
 					}
 					bool CloseFlag = false;
-					if (index3 >= index5)
+					if (scanRecord >= endRecord)
 					{
 						//ファイル終端
 						CloseFlag = true;
 					}
 					else
 					{
-						if (sessionNumOld != data[index3 * ImportDef.PageSize + Session.NUM_OFS])
+						if (sessionNumOld != data[scanRecord * ImportDef.PageSize + Session.NUM_OFS])
 						{
 							//次セッション
 							CloseFlag = true;
@@ -2470,16 +2470,16 @@ namespace DCmALink
 				FileWriter = new StreamWriter(newFileName, true, System.Text.Encoding.GetEncoding("us-ascii"));
 				// The memo records, 500 to 511, hold 42 readings of 3 bytes each, packed from
 				// offset 0 with no header. The lines carry no timestamp.
-				for (index2 = Session.LAST_PAGE; index2 < Session.MEMO_LAST_PAGE; index2++)
+				for (record = Session.LAST_PAGE; record < Session.MEMO_LAST_PAGE; record++)
 				{
-					for (int index1 = 0; index1 < Session.MEMO_CNT; index1++)
+					for (int reading = 0; reading < Session.MEMO_CNT; reading++)
 					{
-						System.Array.Copy(data, (index2 * ImportDef.PageSize) + (index1 * MeasValue.SIZE), Cmd, 0, MeasValue.SIZE);
-						if ((Cmd[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (Cmd[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
+						System.Array.Copy(data, (record * ImportDef.PageSize) + (reading * MeasValue.SIZE), valueBytes, 0, MeasValue.SIZE);
+						if ((valueBytes[MeasValue.VALH_OFS] == MeasValue.NOT_DATA) && (valueBytes[MeasValue.VALL_OFS] == MeasValue.NOT_DATA))
 						{
 							break;
 						}
-						Line = chgValueToStr(ref Cmd);
+						Line = chgValueToStr(ref valueBytes);
 						FileWriter.WriteLine(Line);
 					}
 					progressVal += ImportDef.PageSize;
